@@ -274,7 +274,7 @@ namespace SportsDriveRecorder
                         dialog.MainForm = this;
                         // OpenSourcePath is only set when a recording is both loaded in the player
                         // and held in cardData. Otherwise it keeps the dialog's default.
-                        if (playMoviePanel.PlayStatus != SportsDriveRecorder.Controls.PlayMoviePanel.PlayingStatus.NoOpen
+                        if (playMoviePanel.PlayStatus != SportsDriveRecorder.Const.CommonConst.PlayStatus.None
                             && cardData != null)
                         {
                             dialog.OpenSourcePath = cardData.OpenSourcePath;

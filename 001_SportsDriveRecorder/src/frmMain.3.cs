@@ -112,7 +112,7 @@ namespace SportsDriveRecorder
             log.Debug("☆☆☆映像切り取り [保存先ファイルをダミーで生成] START");
 
             // ダミーの空ファイルを生成し置換する
-            FileUtil.Move(FileUtil.CreateTempFile(Encoding.ASCII, CommonConst.DIR_PATH_TMP), pathFileSave);
+            FileUtil.Move(FileUtil.CreateTempFile(Encoding.ASCII, CommonConst.DIR_PATH_TMP, string.Empty), pathFileSave);
 
             log.Debug("☆☆☆映像切り取り [保存先ファイルをダミーで生成] END");
 
@@ -695,7 +695,7 @@ namespace SportsDriveRecorder
             try
             {
                 // トリップ
-                if (e.Marker == WebMapControl.MarkerType.TripMarker)
+                if (e.Marker == WebMapControl.MarkerType.CHAPTER)
                 {
                     // The indexes come from the map and are checked against the current grid rows
                     // before use.
@@ -727,7 +727,7 @@ namespace SportsDriveRecorder
                     }
                 }
                 // イベント
-                else if (e.Marker == WebMapControl.MarkerType.EventMarker)
+                else if (e.Marker == WebMapControl.MarkerType.EVENT)
                 {
                     if ((0 <= e.EventIndex) && (e.EventIndex < this.dgvEvent.Rows.Count) && this.ChangeEventSelectRow(e.EventIndex))
                     {
@@ -735,7 +735,7 @@ namespace SportsDriveRecorder
                     }
                 }
                 // 防犯
-                else if (e.Marker == WebMapControl.MarkerType.SurveillanceMarker)
+                else if (e.Marker == WebMapControl.MarkerType.SURVEILLANCE)
                 {
                     if ((0 <= e.EventIndex) && (e.EventIndex < this.dgvSurveillance.Rows.Count) && this.ChangeSurveillanceSelectRow(e.EventIndex))
                     {
@@ -743,9 +743,9 @@ namespace SportsDriveRecorder
                     }
                 }
                 // Adventure
-                else if (e.Marker == WebMapControl.MarkerType.AdventureMarker)
+                else if (e.Marker == WebMapControl.MarkerType.ADVENTURE)
                 {
-                    if ((0 <= e.EventIndex) && (e.EventIndex < this.dgvAdventure.Rows.Count) && this.ChangeAdventureSelectRow(e.EventIndex, dgvAdventureControl.CommandType.SelectRow))
+                    if ((0 <= e.TripIndex) && (e.TripIndex < this.dgvAdventure.Rows.Count) && this.ChangeAdventureSelectRow(e.TripIndex, e.ChapterIndex))
                     {
                         this.tabControl.SelectedTab = this.tabAdventure;
                     }

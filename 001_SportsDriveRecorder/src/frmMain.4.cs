@@ -103,9 +103,9 @@ namespace SportsDriveRecorder
                 // from, so the display mode and chapter selection are left alone.
                 if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Init)
                 {
-                    // Type1 terminals are shown with the views split; every other terminal type
+                    // WithoutCyro terminals are shown with the views split; every other terminal type
                     // uses the combined layout.
-                    if (playMoviePanel.CurrentPictureData.Video.TerminalType == TerminalType.Type1)
+                    if (playMoviePanel.CurrentPictureData.Video.TerminalType == TerminalType.WithoutCyro)
                     {
                         dispMode = CommonConst.DispMode.Separate;
                     }
@@ -180,7 +180,7 @@ namespace SportsDriveRecorder
                     if (dgvAdventure.CurrentRow.Index < dgvAdventure.Rows.Count - 1)
                     {
                         dgvAdventure.BeforeRowIndex = dgvAdventure.CurrentRow.Index;
-                        ChangeAdventureSelectRow(dgvAdventure.CurrentRow.Index + 1);
+                        ChangeAdventureSelectRow(dgvAdventure.CurrentRow.Index + 1, 0);
                     }
                 }
                 else
@@ -188,7 +188,7 @@ namespace SportsDriveRecorder
                     if (dgvRec.CurrentRow.Index < dgvRec.Rows.Count - 1)
                     {
                         dgvRec.BeforeRowIndex = dgvRec.CurrentRow.Index;
-                        ChangeRecSelectRow(dgvRec.CurrentRow.Index + 1);
+                        ChangeRecSelectRow(dgvRec.CurrentRow.Index + 1, 0);
                     }
                 }
             }
@@ -235,7 +235,7 @@ namespace SportsDriveRecorder
                     if (dgvAdventure.CurrentRow.Index > 0)
                     {
                         dgvAdventure.BeforeRowIndex = dgvAdventure.CurrentRow.Index;
-                        ChangeAdventureSelectRow(dgvAdventure.CurrentRow.Index - 1);
+                        ChangeAdventureSelectRow(dgvAdventure.CurrentRow.Index - 1, 0);
                     }
                 }
                 else
@@ -243,7 +243,7 @@ namespace SportsDriveRecorder
                     if (dgvRec.CurrentRow.Index > 0)
                     {
                         dgvRec.BeforeRowIndex = dgvRec.CurrentRow.Index;
-                        ChangeRecSelectRow(dgvRec.CurrentRow.Index - 1);
+                        ChangeRecSelectRow(dgvRec.CurrentRow.Index - 1, 0);
                     }
                 }
             }
@@ -500,12 +500,12 @@ namespace SportsDriveRecorder
                 // dgvChapter_SelectionChanged reads this flag to decide which list and key array
                 // to use.
                 isDispChapter_Adv = false;
-                if (ChangeRecSelectRow(selectedIndex))
+                if (ChangeRecSelectRow(selectedIndex, 0))
                 {
                     DataRowView rowView = (DataRowView)dgvRec.CurrentRow.DataBoundItem;
                     // The thumbnail is loaded lazily from the trip's first chapter; a failure to
                     // load it is only logged, so a missing image never blocks selecting the row.
-                    if (rowView.Row[colRecThumb] == null)
+                    if (rowView.Row[colRecThumb] is DBNull)
                     {
                         try
                         {
@@ -544,7 +544,7 @@ namespace SportsDriveRecorder
                 }
 
                 // 録画＿アドベンチャーリストソート中は何もしない
-                if (cardData.DispActiveType == CardData.ActiveType.First)
+                if (cardData.DispActiveType == CardData.ActiveType.MovieRec)
                 {
                     //何もしない
                 }
@@ -567,7 +567,7 @@ namespace SportsDriveRecorder
                 {
                     selectedDgvIndex = dgvAdventure.CurrentRow.Index;
                 }
-                else if (cardData.DispActiveType == CardData.ActiveType.First && !isDispChapter_Adv)
+                else if (cardData.DispActiveType == CardData.ActiveType.MovieRec && !isDispChapter_Adv)
                 {
                     selectedDgvIndex = dgvRec.CurrentRow.Index;
                 }
@@ -801,7 +801,7 @@ namespace SportsDriveRecorder
                 if (ChangeAdventureSelectRow(selectedIndex, 0))
                 {
                     DataRowView rowView = (DataRowView)dgvAdventure.CurrentRow.DataBoundItem;
-                    if (rowView.Row[colAdventureThumb] == null)
+                    if (rowView.Row[colAdventureThumb] is DBNull)
                     {
                         try
                         {

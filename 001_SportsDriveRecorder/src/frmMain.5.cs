@@ -608,6 +608,7 @@ namespace SportsDriveRecorder
                         //デフォルトの描画を書く
                         DataGridViewPaintParts paintFlag = e.PaintParts & ~DataGridViewPaintParts.Background;
                         e.Paint(e.ClipBounds, paintFlag);
+                        e.Handled = true;
                     }
                 }
             }
@@ -752,7 +753,7 @@ namespace SportsDriveRecorder
                 {
                     // The map is reloaded only when it has not been initialised yet. Other states
                     // keep the existing page.
-                    case WebMapControl.MapState.NONE:
+                    case WebMapControl.MapState.None:
                         webMapControl.Reload();
                         break;
                 }
@@ -852,7 +853,7 @@ namespace SportsDriveRecorder
 
             // A stopped stopwatch needs no confirmation. Otherwise the result is true only if the
             // user confirms with OK, and Cancel is the default button.
-            if (stopWatchDialog.Status == StopWatchStatus.STOP)
+            if (stopWatchDialog.Status == StopWatchStatus.Stop)
             {
                 result = true;
             }

@@ -14,8 +14,6 @@ using SportsDriveRecorder.Util;
 
 using DataLibrary;
 using DataLibrary.Db.Types;
-using DataLibrary.Log;
-using DataLibrary.MessageQueue.Types;
 using DataLibrary.Pictures.Types;
 using DataLibrary.Util;
 using DataLibrary.MemoryCard;
@@ -101,7 +99,7 @@ namespace SportsDriveRecorder
 					PictureData prevPic = prev.GetPictureData(false);
 					if (prevPic != null)
 					{
-						VideoFrame prevFrame = prevPic.Video.GetCameraFrames(0, prevPic.GetFrameTimeSpan, true);
+						VideoFrame prevFrame = prevPic.Video.GetCameraFrames(0, prev.FrameTimeSpan, true);
 						if ((prevFrame.Longitude != 0) || (prevFrame.Latitude != 0))
 						{
 							location.Longitude = prevFrame.Longitude;
@@ -151,6 +149,7 @@ namespace SportsDriveRecorder
 				if (!this.isMapZoomAndCenter)
 				{
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
+					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}
@@ -158,7 +157,7 @@ namespace SportsDriveRecorder
 			// スピードメーターの設定
 			if (playMoviePanel.IsSettingRatePlay)
 			{
-				if (speedMeter == SpeedMeterType.MPS)
+				if (speedMeter == SpeedMeterType.KM)
 				{
 					this.sMeterAnalog.SetContents(car, isSpeedMeterAnimation);
 					this.sMeterDigital.SetContents(car, isSpeedMeterAnimation);
@@ -171,7 +170,7 @@ namespace SportsDriveRecorder
 			}
 			else
 			{
-				if (speedMeter == SpeedMeterType.MPS)
+				if (speedMeter == SpeedMeterType.KM)
 				{
 					this.sMeterAnalog.SetContents(car, false);
 					this.sMeterDigital.SetContents(car, false);
@@ -220,7 +219,8 @@ namespace SportsDriveRecorder
 				case true:
 					switch (playMoviePanel.PlayStatus)
 					{
-						case (CommonConst.PlayStatus.MediaStop):
+						case (CommonConst.PlayStatus.None):
+						case (CommonConst.PlayStatus.Stop):
 							this.btnSetting.Enabled = true;
 							this.btnCut.Enabled = false;
 							this.btnSnapShot.Enabled = false;
@@ -230,9 +230,9 @@ namespace SportsDriveRecorder
 							this.btnGoogleEarth.Enabled = false;
 							this.btnFullScreen.Enabled = false;
 							break;
-						case (CommonConst.PlayStatus.MediaPause):
-						case (CommonConst.PlayStatus.MediaPlay):
-						case (CommonConst.PlayStatus.MediaError):
+						case (CommonConst.PlayStatus.Pause):
+						case (CommonConst.PlayStatus.Play):
+						case (CommonConst.PlayStatus.Error):
 							this.btnSetting.Enabled = true;
 							if (btnZoom.Checked)
 							{
@@ -265,7 +265,8 @@ namespace SportsDriveRecorder
 		{
 			switch (playMoviePanel.PlayStatus)
 			{
-				case (CommonConst.PlayStatus.MediaStop):
+				case (CommonConst.PlayStatus.None):
+				case (CommonConst.PlayStatus.Stop):
 					this.lblDateTime.Text = DateFormatTypeUtil.NoDataDateFormatList[(DateFormatType)Settings.Default.iniDateFormat];
 					break;
 				default:
@@ -294,7 +295,8 @@ namespace SportsDriveRecorder
 		{
 			switch (playMoviePanel.PlayStatus)
 			{
-				case (CommonConst.PlayStatus.MediaStop):
+				case (CommonConst.PlayStatus.None):
+				case (CommonConst.PlayStatus.Stop):
 					this.Text = CommonConst.FMT_FORM_TITLE_DEFAULT;
 					break;
 				default:
@@ -602,6 +604,7 @@ namespace SportsDriveRecorder
 					}
 				}
 			}
+			CreateMapAdventurePoint();
 		}
 		#endregion
 
@@ -674,6 +677,7 @@ namespace SportsDriveRecorder
 				{
 					webMapControl.SetCenter(decimal.Parse(firstLat.ToString()), decimal.Parse(firstLon.ToString()));
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
+					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}
@@ -829,6 +833,7 @@ namespace SportsDriveRecorder
 				{
 					webMapControl.SetCenter(decimal.Parse(firstLat.ToString()), decimal.Parse(firstLon.ToString()));
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
+					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}

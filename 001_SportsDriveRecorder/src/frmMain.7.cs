@@ -111,7 +111,7 @@ namespace SportsDriveRecorder
 
                 // A missing MP4 is reported through the same handler the player uses for a missing
                 // file, and loading stops before the player gets any new content.
-                foreach (ChapterData chp in chapterList)
+                foreach (ChapterData chp in chapterList ?? new List<ChapterData>())
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
@@ -271,7 +271,7 @@ namespace SportsDriveRecorder
                 int firstGpsIdx;
                 this.cardData.GetSurveillanceChapter(mpInfo, out chapterList, out firstFrameIdx, out firstAudioIdx, out firstGpsIdx);
 
-                foreach (ChapterData chp in chapterList)
+                foreach (ChapterData chp in chapterList ?? new List<ChapterData>())
                 {
                     if (!File.Exists(chp.PathMp4))
                     {
@@ -781,11 +781,11 @@ namespace SportsDriveRecorder
                         settigInfo = new SettingInfo();
                         settigInfo.Load_SETINF(pathSetting);
 
-                        // The file counts as readable only if its FileInfo matches that of a new
+                        // The file counts as readable only if its FileInfoData matches that of a new
                         // SettingInfo. Otherwise settigInfo is set to null, and the settings
                         // dialog still opens.
-                        if (settigInfo.FileInfo == null
-                            || !settigInfo.FileInfo.SequenceEqual(new SettingInfo().FileInfo))
+                        if (settigInfo.FileInfoData == null
+                            || !settigInfo.FileInfoData.SequenceEqual(new SettingInfo().FileInfoData))
                         {
                             settigInfo = null;
                             MessageBox.Show(Properties.Resources.MessageBoxUnableReadSetup,

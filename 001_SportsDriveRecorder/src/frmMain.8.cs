@@ -1,8 +1,6 @@
 using SportsDriveRecorder.Const;
 using SportsDriveRecorder.Controls;
 using SportsDriveRecorder.Dialogs;
-using SportsDriveRecorder.Enums;
-using SportsDriveRecorder.MagRcd;
 using SportsDriveRecorder.Types;
 using SportsDriveRecorder.Util;
 using System;
@@ -10,7 +8,6 @@ using System.Windows.Forms;
 using static SportsDriveRecorder.Properties.Resources;
 using static SportsDriveRecorder.Const.CommonConst;
 using SportsDriveRecorder.Properties;
-using static SportsDriveRecorder.MagRcd.RcdNetGps.GpsUtil;
 
 namespace SportsDriveRecorder
 {
@@ -37,15 +34,17 @@ namespace SportsDriveRecorder
                         }
 
                         // ロック時にオーバーレイ端子を接続してないと、表示状態になるので、接続されていない場合、クリアを行う。
-                        if (dispMode != DispMode.DISP_MODE_OVERLAY && playMoviePanel.CurrentPictureData != null)
+                        if (playMoviePanel.CurrentPictureData != null)
                         {
                             // The clearing runs only when footage is loaded, so a session change
                             // with nothing shown produces no warning.
                             playMoviePanel.ClearContents(false);
-                            lineChart.SetContents(null);
-                            circleChart.SetContents(null);
+                            lineChart.SetContents((System.Collections.Generic.List<ChapterData>)null);
+                            circleChart.SetContents((System.Collections.Generic.List<ChapterData>)null);
                             sMeterAnalog.ClearContents();
                             sMeterDigital.ClearContents();
+                            sMeterMPHAnalog.ClearContents();
+                            sMeterMPHDigital.ClearContents();
 
                             this.pctGps.Image = Properties.Resources.parts_gps_off;
 

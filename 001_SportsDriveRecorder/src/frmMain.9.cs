@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using SportsDriveRecorder.Base;
-using SportsDriveRecorder.Comparers;
-using SportsDriveRecorder.DataClasses;
 using SportsDriveRecorder.Dialogs;
-using SportsDriveRecorder.Helper;
 using SportsDriveRecorder.Properties;
 using WebMapControl;
 

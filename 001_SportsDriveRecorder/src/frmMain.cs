@@ -393,7 +393,7 @@ namespace SportsDriveRecorder
             // スピードメーター初期化
             //----------------------
             speedMeter = (SpeedMeterType)Settings.Default.iniSpeedMeter;
-            if (speedMeter == SpeedMeterType.Km)
+            if (speedMeter == SpeedMeterType.KM)
             {
                 sMeterAnalog.Visible = true;
 
@@ -608,6 +608,7 @@ namespace SportsDriveRecorder
                 // Closing here raises FormClosing. With nothing playing it skips the prompt and
                 // saves settings, including any codec flag and version set above.
                 this.Close();
+                return;
             }
 
             if (Settings.Default.dispViewerSettings)
@@ -729,8 +730,8 @@ namespace SportsDriveRecorder
         /// <param name="e"></param>
         private void frmMain_Resize(object sender, EventArgs e)
         {
-            // 静止画表示中/一時停止中/停止中の場合は、強制リサイズ
-            if (dispMode == DispMode.Movie || playMoviePanel.PlayStatus == PlayStatus.Pause || playMoviePanel.PlayStatus == PlayStatus.Stop)
+            // 一時停止中/停止中の場合は、強制リサイズ
+            if (playMoviePanel.PlayStatus == PlayStatus.Pause || playMoviePanel.PlayStatus == PlayStatus.Stop)
             {
                 Invalidate();
             }

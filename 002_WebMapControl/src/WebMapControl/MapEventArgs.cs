@@ -15,7 +15,7 @@ namespace WebMapControl
         public int EventIndex { get; protected set; }
 
         /// <summary>
-        /// Use for non-NORMAL markers. TripIndex and ChapterIndex become -1.
+        /// Use for markers with an event index. TripIndex and ChapterIndex become -1.
         /// </summary>
         public MapEventArgs(string id, MarkerType marker, int eventIndex)
             : this(id, marker, -1, -1, eventIndex)
@@ -23,7 +23,7 @@ namespace WebMapControl
         }
 
         /// <summary>
-        /// Use for NORMAL markers. EventIndex becomes -1.
+        /// Use for markers with a trip and chapter. EventIndex becomes -1.
         /// </summary>
         public MapEventArgs(string id, MarkerType marker, int trip, int chapter)
             : this(id, marker, trip, chapter, -1)

@@ -197,7 +197,6 @@ namespace WebMapControl
         public WebMapControl()
         {
             InitializeComponent();
-            webView.NavigationCompleted += new EventHandler<CoreWebView2NavigationCompletedEventArgs>(webView_NavigationCompleted);
         }
 
         /// <summary>
@@ -246,7 +245,7 @@ namespace WebMapControl
                 // Clearing flgInit makes the next MapUpdate run Init again and reapply the
                 // captured settings.
                 flgInit = false;
-                webView.Refresh();
+                webView.CoreWebView2?.Reload();
             }
         }
 
@@ -381,15 +380,15 @@ namespace WebMapControl
         }
 
         /// <summary>
-        /// Ids not in markerList are ignored. NORMAL markers report trip and chapter, other types
-        /// report the event index.
+        /// Ids not in markerList are ignored. Markers added with a trip and chapter report those,
+        /// the others report the event index.
         /// </summary>
         public void OnClick(string id)
         {
             if (markerList.Contains(id))
             {
                 MapPoint p = (MapPoint)markerList[id];
-                if (p.Marker == MarkerType.NORMAL)
+                if (p.EventIndex < 0)
                 {
                     MarkerClick(this, new MapEventArgs(id, p.Marker, p.TripIndex, p.ChapterIndex));
                 }
@@ -690,7 +689,7 @@ namespace WebMapControl
 
         public string GetMapTypeId()
         {
-            object ret = invokeScript("getMapVer");
+            object ret = invokeScript("getMapTypeId");
             return ret.ToString(); 
         }
 
@@ -845,7 +844,8 @@ namespace WebMapControl
 
         /// <summary>
         /// Returns null without calling when the browser is not created or the page reported
-        /// failure. Otherwise it returns the script call's Task object, not the script result.
+        /// failure. Otherwise it waits for the page's answer (pumping messages, as the browser answers on this
+        /// thread) and returns it read from JSON: a number, string or bool, or null.
         /// </summary>
         private object invokeScript(string scriptName,
     params System.Object[] args)
@@ -854,8 +854,13 @@ namespace WebMapControl
             {
                 return null;
             }
-            return Extensions.ExecuteScriptFunctionAsync(
+            var task = Extensions.ExecuteScriptFunctionAsync(
             webView, scriptName, args);
+            while (!task.IsCompleted)
+            {
+                Application.DoEvents();
+            }
+            return JsonConvert.DeserializeObject(task.Result);
         }
 
         private void StartComandline(String filename, String arg)

@@ -1,0 +1,18 @@
+// Stand-in for Microsoft.Web.WebView2.Core.CoreWebView2Environment: the stand-in browser is always there.
+using System.Threading.Tasks;
+
+namespace Microsoft.Web.WebView2.Core
+{
+    public class CoreWebView2Environment
+    {
+        public static string GetAvailableBrowserVersionString()
+        {
+            return "stand-in";
+        }
+
+        public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder, string userDataFolder)
+        {
+            return Task.FromResult(new CoreWebView2Environment());
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Web.WebView2.WinForms;
+using WebMapControl;
+using Xunit;
+
+namespace SportsDriveRecorder.Tests
+{
+    /// <summary>
+    /// Drives the map control as frmMain does, through the stand-in browser: the page loads, reports ready,
+    /// and receives the control's scripts, which the stand-in keeps in order.
+    /// </summary>
+    [Collection("UI")]
+    public class WebMapControlTests : IDisposable
+    {
+        private readonly Form form = new Form();
+        private readonly WebMapControl.WebMapControl map = new WebMapControl.WebMapControl();
+        private readonly WebView2 web;
+
+        public WebMapControlTests()
+        {
+            web = (WebView2)map.Controls[0];
+            map.Dock = DockStyle.Fill;
+            form.Controls.Add(map);
+            // frmMain sets these before the page exists; the control replays them once the page is ready.
+            map.SetDispBalloon(true);
+            map.SetLanguage(0);
+            form.Show();
+            Pump(() => map.CurrentMapState == MapState.Run);
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        [Fact]
+        public void LoadsThePageThenSendsMarkersRouteAndCarInOrder()
+        {
+            Assert.EndsWith("/ResTempl/index_en.html", web.Source.AbsoluteUri);
+            Assert.Equal(new[] { "setDispBalloon(true);", "setLanguage(0);" }, web.Scripts);
+
+            web.Scripts.Clear();
+            map.AddMarker("C0_1", 35.68, 139.76, "2024/05/01 10:00", MarkerType.CHAPTER, 0, 1);
+            map.AddMarker("E2", 35.69, 139.78, "G", MarkerType.EVENT, 2);
+            map.DrawMarker();
+            map.AddPolyPoint(35.67, 139.745);
+            map.AddPolyPoint(35.68, 139.76);
+            map.DrawPolyline();
+            map.DrawMyCar(35.685, 139.77, IconId.MAP_NE, true);
+            Assert.Equal(new[]
+            {
+                "addMarker(\"C0_1\", 35.68, 139.76, \"2024/05/01 10:00\", 1);",
+                "addMarker(\"E2\", 35.69, 139.78, \"G\", 2);",
+                "addPolyPoint(35.67, 139.745);",
+                "addPolyPoint(35.68, 139.76);",
+                "drawPolyline();",
+                "drawMyCar(35.685, 139.77, 3, true);",
+            }, web.Scripts);
+        }
+
+        [Fact]
+        public void PageClickRaisesMarkerClickWithTheMarkersIndices()
+        {
+            map.AddMarker("C0_1", 35.68, 139.76, "c", MarkerType.CHAPTER, 0, 1);
+            map.AddMarker("E2", 35.69, 139.78, "e", MarkerType.EVENT, 2);
+            map.DrawMarker();
+            List<MapEventArgs> clicks = new List<MapEventArgs>();
+            map.MarkerClick += (s, e) => clicks.Add(e);
+
+            web.PostWebMessageFromPage("C0_1");
+            web.PostWebMessageFromPage("E2");
+            Pump(() => clicks.Count == 2);
+
+            Assert.Equal(new object[] { "C0_1", MarkerType.CHAPTER, 0, 1, -1 },
+                new object[] { clicks[0].Id, clicks[0].Marker, clicks[0].TripIndex, clicks[0].ChapterIndex, clicks[0].EventIndex });
+            Assert.Equal(new object[] { "E2", MarkerType.EVENT, -1, -1, 2 },
+                new object[] { clicks[1].Id, clicks[1].Marker, clicks[1].TripIndex, clicks[1].ChapterIndex, clicks[1].EventIndex });
+        }
+
+        [Fact]
+        public void GettersReturnThePagesAnswersAndReloadReplaysThem()
+        {
+            web.SetScriptAnswer("getCenterLat", "35.68");
+            web.SetScriptAnswer("getCenterLng", "139.76");
+            web.SetScriptAnswer("getZoom", "13");
+            web.SetScriptAnswer("getDispBalloon", "false");
+            web.SetScriptAnswer("getMapTypeId", "\"satellite\"");
+            web.SetScriptAnswer("getMapVer", "\"1.0\"");
+            Assert.Equal(35.68m, map.GetCenterLat());
+            Assert.Equal(139.76m, map.GetCenterLng());
+            Assert.Equal(13, map.GetZoom());
+            Assert.Equal(false, map.GetDispBalloon());
+            Assert.Equal("satellite", map.GetMapTypeId());
+            Assert.Equal("1.0", map.GetMapVer());
+
+            web.Scripts.Clear();
+            map.Reload();
+            Assert.Equal(MapState.Reading, map.CurrentMapState);
+            Pump(() => map.CurrentMapState == MapState.Run);
+            Assert.Equal(new[]
+            {
+                "getCenterLat();", "getCenterLng();", "getMapTypeId();", "getZoom();", "getDispBalloon();",
+                "setCenter(35.68, 139.76);", "setMapTypeId(\"satellite\");", "setZoom(13);", "setDispBalloon(false);",
+                "setLanguage(0);",
+            }, web.Scripts);
+        }
+    }
+}
