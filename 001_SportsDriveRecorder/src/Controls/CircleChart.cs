@@ -34,7 +34,8 @@ namespace SportsDriveRecorder.Controls
 
         public CircleChart()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
+            // Mono's buffered painting drops images drawn from 24-bit PNGs, so no OptimizedDoubleBuffer.
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
                 | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
         }
 

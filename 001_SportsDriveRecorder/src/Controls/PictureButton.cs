@@ -21,6 +21,8 @@ namespace SportsDriveRecorder.Controls
         {
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
+            // Mono's buffered painting drops images drawn from 24-bit PNGs: draw straight to the window.
+            SetStyle(ControlStyles.OptimizedDoubleBuffer, false);
             SetStyle(ControlStyles.Selectable, false);
         }
 

@@ -45,6 +45,18 @@ namespace SportsDriveRecorder.Controls
         {
             FlatStyle = FlatStyle.Flat;
             FlatAppearance.BorderSize = 0;
+            // Mono's buffered painting drops images drawn from 24-bit PNGs: draw straight to the window.
+            SetStyle(ControlStyles.OptimizedDoubleBuffer, false);
+        }
+
+        /// <summary>
+        /// Always None: the toggle never closes its form by itself, its Click handler decides. (Mono gives
+        /// a form's CancelButton the Cancel result, which would close the form before the handler runs.)
+        /// </summary>
+        public override DialogResult DialogResult
+        {
+            get { return DialogResult.None; }
+            set { }
         }
 
         /// <summary>

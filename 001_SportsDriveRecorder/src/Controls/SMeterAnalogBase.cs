@@ -41,7 +41,8 @@ namespace SportsDriveRecorder.Controls
 
         protected SMeterAnalogBase()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
+            // Mono's buffered painting drops images drawn from 24-bit PNGs, so no OptimizedDoubleBuffer.
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
                 | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             timer.Tick += Timer_Tick;
         }

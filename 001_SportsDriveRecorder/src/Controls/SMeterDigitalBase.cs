@@ -25,7 +25,7 @@ namespace SportsDriveRecorder.Controls
 
         protected SMeterDigitalBase()
         {
-            SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw
                 | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
             ForeColor = Color.White;
             timer.Tick += Timer_Tick;

@@ -15,6 +15,15 @@ namespace SportsDriveRecorder.Dialogs
         }
 
         /// <summary>
+        /// 画面全体を覆う(ウィンドウマネージャの無い X では最大化が効かないので位置と大きさも合わせる)
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            Bounds = Screen.FromControl(Owner ?? (Control)this).Bounds;
+            base.OnLoad(e);
+        }
+
+        /// <summary>
         /// Esc は CancelButton があればそれに任せ、無ければ自分で閉じる
         /// </summary>
         private void FullscreenDialog_KeyDown(object sender, KeyEventArgs e)
