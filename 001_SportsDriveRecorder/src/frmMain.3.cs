@@ -916,7 +916,8 @@ namespace SportsDriveRecorder
         {
             // ダイアログを閉じたら、パネルをメイン画面に戻す
             pnlCenter.Controls.Add(pnlPlayMoviePanel);
-            pnlCenter.Controls.Add(pnlBottom);
+            // 下部パネルを最背面(先にドッキング)へ。Mono の Controls.Add は既にある子の順を変えない
+            pnlBottom.SendToBack();
 
             // ツールチップ返却
             playMoviePanel.OtherTooltip = null;

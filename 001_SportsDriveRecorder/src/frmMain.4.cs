@@ -538,7 +538,8 @@ namespace SportsDriveRecorder
             bool oldIsLoading = isLoading;
             try
             {
-                if (dgvChapter.CurrentRow == null || dgvChapter.CurrentCell == null)
+                // cardData is null while Mono's grids raise SelectionChanged as the closed form is disposed
+                if (dgvChapter.CurrentRow == null || dgvChapter.CurrentCell == null || cardData == null)
                 {
                     return;
                 }

@@ -586,6 +586,7 @@ namespace SportsDriveRecorder
                         }
 
                         //対象のセルの背景を書く
+                        e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
                         PointF ptLT = new PointF(e.CellBounds.X + 5, e.CellBounds.Bottom - 5 - (int)e.Graphics.MeasureString(detectTypeText, fontEventDetectType).Height);
                         // Selected cells use the selection foreground colour so the label stays
                         // readable on the selection background.

@@ -590,7 +590,7 @@ namespace SportsDriveRecorder
 
         /// <summary>
         /// Writes an ASS subtitle file for chapter chp and returns its path. The file has a random
-        /// name with the .ass extension, under the common application data folder. PlayResX and
+        /// name with the .ass extension, under the program's temp folder. PlayResX and
         /// PlayResY are set to the video's own size, so the font sizes are in video pixels: 24, or
         /// 13 for narrow video.
         /// </summary>
@@ -677,8 +677,8 @@ namespace SportsDriveRecorder
                 }
             }
 
-            string tmpDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                    CommonConst.DIR_PATH_COMPANY_NAME, Path.GetFileNameWithoutExtension(this.GetType().Assembly.Location));
+            // The program's own temp folder: CommonApplicationData is /usr/share under Mono, which only root may write.
+            string tmpDir = CommonConst.DIR_PATH_TMP;
             // The folder is created on first use, since the StreamWriter does not create missing
             // folders.
             if (!Directory.Exists(tmpDir))

@@ -718,6 +718,8 @@ namespace SportsDriveRecorder
             base.OnClosed(e);
             if (cardData != null)
             {
+                // Mono's grids raise SelectionChanged while the closed form is disposed: load nothing then.
+                isLoading = true;
                 cardData.Dispose();
                 cardData = null;
             }

@@ -124,7 +124,7 @@ namespace DirectShowLib
                 {
                     if (!p.HasExited)
                     {
-                        try { p.Kill(); } catch (InvalidOperationException) { }
+                        try { p.Kill(); } catch (InvalidOperationException) { } catch (System.ComponentModel.Win32Exception) { }
                     }
                 }
             }

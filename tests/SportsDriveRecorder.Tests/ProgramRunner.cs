@@ -31,13 +31,30 @@ namespace SportsDriveRecorder.Tests
                     failure = ex;
                     done = true;
                 }
-                if (DateTime.Now > deadline || (done && Application.OpenForms.Count == 0))
+                if (!done && DateTime.Now > deadline)
                 {
-                    timer.Stop();
-                    if (Application.OpenForms.Count > 0)
+                    failure = new TimeoutException("the program did not reach the expected state");
+                    done = true;
+                }
+                if (done)
+                {
+                    // Ends the run whatever state a failure left: dialogs and message boxes are
+                    // cancelled, the recording is closed so the exit question is not asked. The main
+                    // form waits for a tick with no modal loop: closed inside one, Mono's Run never ends.
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
                     {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) { f.Dispose(); }
+                        if (f is frmMain)
+                        {
+                            if (Application.OpenForms.Cast<Form>().Any(o => o.Modal)) { continue; }
+                            typeof(frmMain).GetMethod("CloseFile", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(f, null);
+                        }
+                        else
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                        f.Close();
                     }
+                    if (Application.OpenForms.Count == 0) { timer.Stop(); }
                 }
             };
             timer.Start();
@@ -46,7 +63,6 @@ namespace SportsDriveRecorder.Tests
                 .Invoke(null, null);
             timer.Dispose();
             if (failure != null) { throw new Exception("UI step failed", failure); }
-            if (!done) { throw new TimeoutException("the program did not reach the expected state"); }
         }
 
         /// <summary>A private field of a form (its controls are private, as the designer makes them).</summary>

@@ -122,6 +122,24 @@ namespace SportsDriveRecorder.Controls
             }
         }
 
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // 既定セルスタイルのフォント null は「継承」: Mono は継承しないのでグリッドのフォントを入れる
+            DefaultCellStyle.Font = DefaultCellStyle.Font ?? Font;
+            base.OnPaint(e);
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            // 未設定の画像セル（DBNull）は空欄: Mono は DBNull を画像に変換しようとして例外になる
+            if (e.Value is DBNull && e.DesiredType == typeof(Image))
+            {
+                e.Value = null;
+                e.FormattingApplied = true;
+            }
+            base.OnCellFormatting(e);
+        }
+
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {
             base.OnCellPainting(e);

@@ -101,6 +101,17 @@ namespace SportsDriveRecorder.Dialogs
         public ConfigDialog()
         {
             this.InitializeComponent();
+            // Mono's ListControl does not follow a "Table.Column" member into the DataSet: bind each combo to
+            // its table by column name instead (the same rows and values on Windows).
+            foreach (ComboBox cmb in new[] { this.cmbQuality, this.cmbBuzzerAction, this.cmbBuzzerOperation,
+                this.cmbBuzzerNoCard, this.cmbBuzzerSurveillance, this.cmbPwrMode, this.cmbSurvStartDelay })
+            {
+                string[] display = cmb.DisplayMember.Split('.'), value = cmb.ValueMember.Split('.');
+                cmb.DataSource = null;
+                cmb.DisplayMember = display[1];
+                cmb.ValueMember = value[1];
+                cmb.DataSource = this.dataSet.Tables[value[0]];
+            }
         }
 
         /// <summary>
@@ -394,8 +405,8 @@ namespace SportsDriveRecorder.Dialogs
                         int? survAccOffTime = this.settingInfo.GetSurvAccOffTime();
                         if (survAccOffTime is null == false && SettingInfo.checkRange(
                             (int)survAccOffTime,
-                            0,
-                            3))
+                            1,
+                            2))
                         {
                             this.cmbSurvStartDelay.SelectedValue = survAccOffTime;
                         }

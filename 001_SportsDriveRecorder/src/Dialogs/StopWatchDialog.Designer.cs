@@ -142,6 +142,7 @@ namespace SportsDriveRecorder.Dialogs
             this.BtnPopupVisible = false;
             this.ClientSize = new System.Drawing.Size(300, 272);
             this.Name = "StopWatchDialog";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.pnlMain.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -8,7 +8,7 @@ namespace SportsDriveRecorder.Types
 {
     /// <summary>
     /// レコーダーの設定（カードの FILE_NAME_SETTING_READ を読み、FILE_NAME_SETTING_WRITE に書く）。
-    /// ファイルは ASCII のテキストで、1行目がヘッダー（FileInfo、16文字）、以降は「名前=整数」の行：
+    /// ファイルは ASCII のテキストで、1行目がヘッダー（FileInfoData、16文字）、以降は「名前=整数」の行：
     /// <code>
     /// SDR-SETTING-0100
     /// GTRGLEVEL=45        G 検知の感度（1/100 G）
@@ -26,7 +26,10 @@ namespace SportsDriveRecorder.Types
     /// DEVICETYPE=0        機種
     /// WIFIPASSINIT=1      WiFi パスワードの初期化要求（要求時のみ）
     /// </code>
-    /// 無い項目は null（ダイアログは既定値のまま）。値の範囲は ConfigDialog が checkRange で確かめる。
+    /// 無い項目は null（ダイアログは既定値のまま）。ConfigDialog が checkRange で確かめる範囲（外れた値は括弧内の既定値）：
+    /// GTRGLEVEL 30～70（既定 50）、GTRGCROSS 1～5（1）、MODANGLE -45～45（0、MODANGLEON があるとき）、
+    /// QUALITY 0～2（1）、BUZZ* 0～2（1）、PWRMODE 0～1（0、SURVON/SURVOFF と揃っているとき）、SURVGSENSOR 20～80（30）、
+    /// SURVACCOFF 1～2（1）、OPETIME 30～180（30）、RECFILECNT 1～100（100）。
     /// </summary>
     public class SettingInfo
     {
@@ -40,17 +43,14 @@ namespace SportsDriveRecorder.Types
         /// </summary>
         public SettingInfo()
         {
-            FileInfo = Encoding.ASCII.GetBytes(HEADER);
+            FileInfoData = Encoding.ASCII.GetBytes(HEADER);
         }
 
-        /// <summary>読み込んだファイルのヘッダー（新しいインスタンスは正しいヘッダー、空のファイルは null）</summary>
-        public byte[] FileInfo { get; private set; }
-
-        /// <summary>書き出すヘッダー（切り出し動画のボックスにも入る）</summary>
-        public byte[] FileInfoData
-        {
-            get { return Encoding.ASCII.GetBytes(HEADER); }
-        }
+        /// <summary>
+        /// ヘッダー：新しいインスタンスは書き出すヘッダー（切り出し動画のボックスにも入る）、Load の後は読んだファイルの
+        /// 1行目（空のファイルは null）。EditSetting は新しいインスタンスのものと比べて違うファイルを断る。
+        /// </summary>
+        public byte[] FileInfoData { get; private set; }
 
         #region 読み書き
 
@@ -65,7 +65,7 @@ namespace SportsDriveRecorder.Types
         {
             values.Clear();
             string[] lines = File.ReadAllLines(path, Encoding.ASCII);
-            FileInfo = lines.Length > 0 ? Encoding.ASCII.GetBytes(lines[0].TrimEnd()) : null;
+            FileInfoData = lines.Length > 0 ? Encoding.ASCII.GetBytes(lines[0].TrimEnd()) : null;
             foreach (string line in lines.Skip(1))
             {
                 int index = line.IndexOf('=');
@@ -92,7 +92,7 @@ namespace SportsDriveRecorder.Types
         public override bool Equals(object obj)
         {
             SettingInfo other = obj as SettingInfo;
-            return other != null && FileInfo != null && other.FileInfo != null && FileInfo.SequenceEqual(other.FileInfo)
+            return other != null && FileInfoData != null && other.FileInfoData != null && FileInfoData.SequenceEqual(other.FileInfoData)
                 && values.Count == other.values.Count && values.All(p => other.values.ContainsKey(p.Key) && other.values[p.Key] == p.Value);
         }
 
