@@ -617,8 +617,8 @@ namespace SportsDriveRecorder
 
                 DataRowView rowView = (DataRowView)dgvChapter.CurrentRow.DataBoundItem;
                 ChapterData chapterData = (ChapterData)rowView.Row[colChapterChapterData];
-                // Unlike the trip grids, which compare the thumbnail with null, an empty chapter
-                // thumbnail cell is tested against DBNull.Value.
+                // As in the trip grids, an empty chapter thumbnail cell is tested against
+                // DBNull.Value.
                 if (rowView.Row[colChapterThumb] == DBNull.Value)
                 {
                     try
@@ -683,10 +683,12 @@ namespace SportsDriveRecorder
                 logger.Debug(ex);
                 MessageBox.Show(ex.Message, Properties.Resources.MessageBoxWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
-            // This restore runs after the catch block, but the early returns inside the try skip
-            // it. Returns before isLoading is set leave it unchanged anyway; the Movie and
-            // Adventure return after it is set leaves it set to true.
-            isLoading = oldIsLoading;
+            finally
+            {
+                // Every way out of the handler, the Movie and Adventure return included, restores
+                // the value found on entry.
+                isLoading = oldIsLoading;
+            }
         }
 
         private void dgvEvent_SelectionChanged(object sender, EventArgs e)

@@ -149,7 +149,6 @@ namespace SportsDriveRecorder
 				if (!this.isMapZoomAndCenter)
 				{
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
-					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}
@@ -677,7 +676,6 @@ namespace SportsDriveRecorder
 				{
 					webMapControl.SetCenter(decimal.Parse(firstLat.ToString()), decimal.Parse(firstLon.ToString()));
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
-					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}
@@ -833,7 +831,6 @@ namespace SportsDriveRecorder
 				{
 					webMapControl.SetCenter(decimal.Parse(firstLat.ToString()), decimal.Parse(firstLon.ToString()));
 					webMapControl.SetZoom(Settings.Default.iniMapZoom);
-					webMapControl.SetCenter(Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng);
 					this.isMapZoomAndCenter = true;
 				}
 			}

@@ -33,7 +33,7 @@ namespace SportsDriveRecorder
                             dialogFullscreen = null;
                         }
 
-                        // ロック時にオーバーレイ端子を接続してないと、表示状態になるので、接続されていない場合、クリアを行う。
+                        // ロック時は、表示中の映像とグラフ・メーター類をクリアする。
                         if (playMoviePanel.CurrentPictureData != null)
                         {
                             // The clearing runs only when footage is loaded, so a session change

@@ -625,7 +625,7 @@ namespace SportsDriveRecorder
         {
             if (!sender.IsNewVersion(AppUtil.FileVerInfo))
             {
-                // 現在最新バージョンを使用しているので、その旨を知らせる。
+                // より新しいバージョンが公開されているので、その旨を知らせる。
                 playMoviePanel.Pause();
                 // Playback is paused first so it does not keep running behind the modal message
                 // box.

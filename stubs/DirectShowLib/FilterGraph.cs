@@ -1,6 +1,6 @@
 // Stand-in for the DirectShow filter graph (CLSID_FilterGraph) that DirectShowLib wraps as
 // FilterGraph. RenderFile reads the movie's duration and picture size with ffprobe; the position
-// is a clock that advances at the set rate while the graph runs; pause, stop and seek act on that
+// is a clock that advances in real time while the graph runs; pause, stop and seek act on that
 // clock; the volume is kept (this host plays no sound). An added VideoMixingRenderer9 shows the
 // frames of that clock's position.
 using System;
@@ -17,9 +17,8 @@ namespace DirectShowLib
         private VideoMixingRenderer9 renderer;
         private long basePosition;
         private long duration;
-        private double rate = 1.0;
         private int volume;
-        private FilterState state = FilterState.Stopped;
+        private bool running;
 
         /// <summary>Path of the rendered file (null before RenderFile).</summary>
         internal string FileName { get; private set; }
@@ -55,23 +54,17 @@ namespace DirectShowLib
 
         public int Run()
         {
-            return SetState(FilterState.Running);
+            return SetState(true, false);
         }
 
         public int Pause()
         {
-            return SetState(FilterState.Paused);
+            return SetState(false, false);
         }
 
         public int Stop()
         {
-            return SetState(FilterState.Stopped);
-        }
-
-        public int GetState(int msTimeout, out FilterState state)
-        {
-            state = this.state;
-            return 0;
+            return SetState(false, true);
         }
 
         public int GetDuration(out long duration)
@@ -107,28 +100,9 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int SetRate(double rate)
-        {
-            if (rate <= 0)
-            {
-                return E_FAIL;
-            }
-            lock (sync)
-            {
-                basePosition = Position;
-                this.rate = rate;
-                if (clock.IsRunning)
-                {
-                    clock.Restart();
-                }
-            }
-            Changed();
-            return 0;
-        }
-
         public int GetRate(out double rate)
         {
-            rate = this.rate;
+            rate = 1.0;
             return 0;
         }
 
@@ -151,7 +125,7 @@ namespace DirectShowLib
             {
                 lock (sync)
                 {
-                    long pos = basePosition + (long)(clock.Elapsed.Ticks * rate);
+                    long pos = basePosition + clock.Elapsed.Ticks;
                     return Math.Min(pos, duration);
                 }
             }
@@ -159,10 +133,10 @@ namespace DirectShowLib
 
         internal bool IsRunning
         {
-            get { return state == FilterState.Running; }
+            get { return running; }
         }
 
-        private int SetState(FilterState newState)
+        private int SetState(bool run, bool rewind)
         {
             if (FileName == null)
             {
@@ -170,13 +144,13 @@ namespace DirectShowLib
             }
             lock (sync)
             {
-                basePosition = newState == FilterState.Stopped ? 0 : Position;
+                basePosition = rewind ? 0 : Position;
                 clock.Reset();
-                if (newState == FilterState.Running)
+                if (run)
                 {
                     clock.Start();
                 }
-                state = newState;
+                running = run;
             }
             Changed();
             return 0;

@@ -6,15 +6,12 @@ using System.Drawing;
 
 namespace DirectShowLib
 {
-    /// <summary>State of a graph (IMediaControl.GetState).</summary>
-    public enum FilterState { Stopped = 0, Paused = 1, Running = 2 }
-
     /// <summary>Seeking flags of IMediaSeeking.SetPositions (only absolute positioning is done).</summary>
     [Flags]
     public enum AMSeekingSeekingFlags { NoPositioning = 0, AbsolutePositioning = 1 }
 
     /// <summary>VMR9 rendering modes.</summary>
-    public enum VMR9Mode { Windowed = 1, Windowless = 2, Renderless = 4 }
+    public enum VMR9Mode { Windowless = 2 }
 
     /// <summary>A filter that can be added to a graph.</summary>
     public interface IBaseFilter { }
@@ -32,16 +29,14 @@ namespace DirectShowLib
         int Run();
         int Pause();
         int Stop();
-        int GetState(int msTimeout, out FilterState state);
     }
 
-    /// <summary>Position, duration and rate in 100 ns units.</summary>
+    /// <summary>Position and duration in 100 ns units, and the rate (always 1 here).</summary>
     public interface IMediaSeeking
     {
         int GetDuration(out long duration);
         int GetCurrentPosition(out long current);
         int SetPositions(DsLong current, AMSeekingSeekingFlags currentFlags, DsLong stop, AMSeekingSeekingFlags stopFlags);
-        int SetRate(double rate);
         int GetRate(out double rate);
     }
 

@@ -134,10 +134,12 @@ namespace DirectShowLib
         {
             if (frame == null || ep != epoch)
             {
+                frame?.Dispose();
                 return;
             }
             lock (sync)
             {
+                current?.Dispose();
                 current = frame;
             }
             Control w = window;

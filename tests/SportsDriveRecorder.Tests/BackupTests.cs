@@ -68,8 +68,6 @@ namespace SportsDriveRecorder.Tests
                             Assert.Equal(orig.TripList.Select(t => t.TripName + t.ChapterDataList.Count), copy.TripList.Select(t => t.TripName + t.ChapterDataList.Count));
                             Assert.Equal(orig.MoveProtectList.Select(p => p.Detect + " " + p.DateTime), copy.MoveProtectList.Select(p => p.Detect + " " + p.DateTime));
                             Assert.Equal(orig.AdvMoveProtectList.Count, copy.AdvMoveProtectList.Count);
-                            copy.WaitThumbnails(20000);
-                            orig.WaitThumbnails(20000);
                         }
                         // The backup is now the open recording; cleaning it up closes it first.
                         main.CloseFile();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -16,104 +17,84 @@ using Xunit;
 
 namespace SportsDriveRecorder.Tests
 {
-    /// <summary>The sample card in a temp folder, made once per test class.</summary>
-    public sealed class SampleCardFolder : IDisposable
-    {
-        public readonly string Root = Path.Combine(Path.GetTempPath(), "sdr-" + Path.GetRandomFileName());
-        public readonly string Card;
-
-        public SampleCardFolder()
-        {
-            Card = SampleCard.Write(Root);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(Root, true);
-        }
-
-        /// <summary>
-        /// Starts the program, opens the card (frmMain.ReadFile), pauses trip 1 once it plays and then calls step with
-        /// the main form and its player until step returns true.
-        /// </summary>
-        public void Run(Func<frmMain, PlayMoviePanel, bool> step)
-        {
-            Settings.Default.dispViewerSettings = false;
-            Settings.Default.Save();
-            bool opened = false, paused = false;
-            ProgramRunner.Run(forms =>
-            {
-                frmMain main = forms.OfType<frmMain>().FirstOrDefault();
-                if (main == null || !main.Visible) { return false; }
-                var panel = ProgramRunner.Field<PlayMoviePanel>(main, "playMoviePanel");
-                if (!opened)
-                {
-                    opened = true;
-                    // Program.Main deletes the last run's temp folder, which in this process (many starts) is this run's
-                    Directory.CreateDirectory(CommonConst.DIR_PATH_TMP);
-                    Assert.True(main.ReadFile(Card));
-                    return false;
-                }
-                if (!paused)
-                {
-                    if (panel.PlayStatus != CommonConst.PlayStatus.Play) { return false; }
-                    panel.Pause();
-                    paused = true;
-                    Assert.Equal(2, panel.ChapterDataList.Count);
-                }
-                if (!step(main, panel)) { return false; }
-                main.CloseFile();
-                main.Close();
-                return true;
-            }, 120);
-        }
-    }
-
     [Collection("UI")]
-    public class CutTests : IClassFixture<SampleCardFolder>
+    public class CutTests : IClassFixture<SampleCardFixture>
     {
-        private readonly SampleCardFolder card;
+        private readonly SampleCardFixture card;
 
-        public CutTests(SampleCardFolder card)
+        public CutTests(SampleCardFixture card)
         {
             this.card = card;
         }
 
-        /// <summary>Selects 800..3400 ms (both chapters of trip 1) and starts btnCut_DoWork as TaskProgressDialog does.</summary>
-        private static BackgroundWorker StartCut(frmMain main, PlayMoviePanel panel, string path, Action<RunWorkerCompletedEventArgs> done)
+        /// <summary>
+        /// Selects from..to ms, fills the cut dialog as frmMain does (the last export path; date and speed overlays, all
+        /// four for a cut source) and presses OK, then starts btnCut_DoWork with it as TaskProgressDialog does.
+        /// </summary>
+        private static BackgroundWorker StartCut(frmMain main, PlayMoviePanel panel, int from, int to, bool isCutVideo, string lastPath,
+            Action<ExportMovieDialog, RunWorkerCompletedEventArgs> done)
         {
-            panel.Value = 800;
+            panel.Value = from;
             panel.SelectFrame = true;
-            panel.Value = 3400;
-            var dialog = new ExportMovieDialog(panel.SelectStartSumFrameTS, panel.SelectEndSumFrameTS, CommonConst.DispMode.Separate, false, 0)
+            panel.Value = to;
+            var dialog = new ExportMovieDialog(panel.SelectStartSumFrameTS, panel.SelectEndSumFrameTS, CommonConst.DispMode.Separate, isCutVideo, 0)
             {
-                PathExport = path, ChkDatetime = true, ChkSpeed = true, ChkAcceleration = false, ChkPoint = false,
+                PathExport = lastPath, ChkDatetime = true, ChkSpeed = true, ChkAcceleration = isCutVideo, ChkPoint = isCutVideo,
             };
+            typeof(ExportMovieDialog).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null });
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
             var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
             worker.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), main, "btnCut_DoWork");
-            worker.RunWorkerCompleted += (s, e) => done(e);
+            worker.RunWorkerCompleted += (s, e) => done(dialog, e);
             worker.RunWorkerAsync(dialog);
             return worker;
         }
 
         [Fact]
-        public void CutOfTwoChaptersWithTwoOverlaysIsAnMp4ThatReopensAsACutVideo()
+        public void CutOfTwoChaptersReopensAsACutVideoAndItsOwnCutKeepsItsOverlaysWithoutBurningThemAgain()
         {
-            string path = Path.Combine(card.Root, "out", "cut.mp4");
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            RunWorkerCompletedEventArgs result = null;
-            BackgroundWorker worker = null;
+            // The default folder of a first start is not there yet; each cut then offers a new name in it.
+            string folder = Path.Combine(card.Root, "Cut");
+            var cuts = new List<string>();
+            var results = new List<RunWorkerCompletedEventArgs>();
+            int subtitles = -1;
+            Func<int> countSubtitles = () => Directory.GetFiles(CommonConst.DIR_PATH_TMP, "*.ass").Length;
+            Action<ExportMovieDialog, RunWorkerCompletedEventArgs> done = (d, e) => { cuts.Add(d.PathExport); results.Add(e); };
+            int step = 0;
             card.Run((main, panel) =>
             {
-                worker = worker ?? StartCut(main, panel, path, e => result = e);
-                return result != null;
+                if (step == 0)
+                {
+                    step = 1;
+                    StartCut(main, panel, 800, 3400, false, folder, done);
+                }
+                else if (step == 1 && results.Count == 1)
+                {
+                    // The cut, opened as a file on this PC.
+                    step = 2;
+                    main.CloseFile();
+                    Assert.True(main.ReadFile(cuts[0]));
+                }
+                else if (step == 2 && panel.PlayStatus == CommonConst.PlayStatus.Play)
+                {
+                    step = 3;
+                    panel.Pause();
+                    subtitles = countSubtitles();
+                    System.Threading.Thread.Sleep(1000);
+                    StartCut(main, panel, 200, 2400, true, cuts[0], done);
+                }
+                return results.Count == 2;
             });
-            Assert.Null(result.Error);
-            Assert.Equal(DialogResult.OK, result.Result);
+            Assert.All(results, r => Assert.Null(r.Error));
+            Assert.All(results, r => Assert.Equal(DialogResult.OK, r.Result));
+            Assert.Equal(cuts.OrderBy(p => p), Directory.GetFiles(folder).OrderBy(p => p));
+            Assert.Equal(2, cuts.Distinct().Count());
             // 1200 ms of chapter 1 and 1400 ms of chapter 2
-            Assert.InRange(new FfmpegUtil().GetDuration(path), 2500, 2700);
+            Assert.InRange(new FfmpegUtil().GetDuration(cuts[0]), 2500, 2700);
+            Assert.Equal(subtitles, countSubtitles());
 
-            using (var cut = new CardData(path))
+            using (var cut = new CardData(cuts[0]))
+            using (var second = new CardData(cuts[1]))
             {
                 var video = cut.TripList.Single().ChapterDataList.Single().GetPictureData(true).Video;
                 Assert.True(video.IsCutVideo);
@@ -125,20 +106,29 @@ namespace SportsDriveRecorder.Tests
                 Assert.Equal(SampleCard.Trip1Start.AddMilliseconds(800), frames[0].Time);
                 Assert.Equal(SampleCard.Trip1Start.AddMilliseconds(2000), frames[1200].Time);
                 Assert.Equal(SampleCard.Trip1Start.AddMilliseconds(3400), frames[2600].Time);
+                // The cut's own overlays, though all four were asked for.
+                var again = second.TripList.Single().ChapterDataList.Single().GetPictureData(true).Video;
+                Assert.True(again.IsCutVideo && again.IsDatetime && again.IsSpeed);
+                Assert.False(again.IsAcceleration || again.IsPoint);
             }
         }
 
         [Fact]
         public void CancelKillsFfmpegAndLeavesNoOutput()
         {
-            string path = Path.Combine(card.Root, "cancelled.mp4");
+            // A 30 s chapter at 1280x720: the cut's ffmpeg is surely still running when it is cancelled.
+            string folder = Path.Combine(card.Root, "LONG");
+            Directory.CreateDirectory(folder);
+            SampleCard.WriteMovie(Path.Combine(folder, SampleCard.MovieName("202405011100", 'N', 1)), SampleCard.Trip1Start.AddHours(1), 0, true,
+                SampleCard.LATITUDE, SampleCard.LONGITUDE, 30, "1280x720");
+            string path = null;
             RunWorkerCompletedEventArgs result = null;
             int ffmpegId = 0;
             card.Run((main, panel) =>
             {
                 if (ffmpegId == 0)
                 {
-                    BackgroundWorker worker = StartCut(main, panel, path, e => result = e);
+                    BackgroundWorker worker = StartCut(main, panel, 1000, 29000, false, Path.Combine(card.Root, "Cancelled"), (d, e) => { path = d.PathExport; result = e; });
                     FfmpegUtil ffmpeg = ProgramRunner.Field<FfmpegUtil>(main, "ffmpegMovieCut");
                     ffmpegId = -1;
                     // off the UI thread, which the cut needs: once ffmpeg runs, do what frmMain does on cancel
@@ -152,7 +142,7 @@ namespace SportsDriveRecorder.Tests
                     }).Start();
                 }
                 return result != null;
-            });
+            }, folder);
             Assert.True(result.Cancelled);
             Assert.True(ffmpegId > 0);
             Assert.False(Directory.Exists("/proc/" + ffmpegId));

@@ -7,6 +7,8 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
+using SportsDriveRecorder.Const;
+using SportsDriveRecorder.Dialogs;
 using SportsDriveRecorder.Tests.TestData;
 using SportsDriveRecorder.Types;
 using SportsDriveRecorder.Util;
@@ -15,19 +17,21 @@ using Xunit;
 namespace SportsDriveRecorder.Tests
 {
     [Collection("UI")]
-    public class ExportTests : IClassFixture<SampleCardFolder>
+    public class ExportTests : IClassFixture<SampleCardFixture>
     {
-        private readonly SampleCardFolder card;
+        private readonly SampleCardFixture card;
 
-        public ExportTests(SampleCardFolder card)
+        public ExportTests(SampleCardFixture card)
         {
             this.card = card;
         }
 
         [Fact]
-        public void SnapshotIsAJpegOfTheMovieSizeAndNotBlank()
+        public void TwoSnapshotsWithTheDialogsDefaultsAreTwoJpegsOfTheMovieSizeAndNotBlank()
         {
-            string path = Path.Combine(card.Root, "snap.jpg");
+            // The default folder of a first start is not there yet; each snapshot then offers a new name in it.
+            string folder = Path.Combine(card.Root, "SnapShot");
+            var paths = new List<string>();
             bool moved = false;
             card.Run((main, panel) =>
             {
@@ -41,11 +45,21 @@ namespace SportsDriveRecorder.Tests
                 {
                     if (frame == null) { return false; }
                 }
-                typeof(frmMain).GetMethod("SavePictureCapture", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(main, new object[] { path, true, true, false, false });
+                // as btnSave_Click fills the dialog: the last snapshot's path; then OK
+                for (int i = 0; i < 2; i++)
+                {
+                    System.Threading.Thread.Sleep(i * 1000);
+                    var dialog = new ExportPictureDialog(CommonConst.DispMode.Separate, false) { PathExport = paths.LastOrDefault() ?? folder };
+                    typeof(ExportPictureDialog).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null });
+                    paths.Add(dialog.PathExport);
+                    typeof(frmMain).GetMethod("SavePictureCapture", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(main, new object[] { dialog.PathExport, true, true, false, false });
+                }
                 return true;
             });
-            using (var image = new Bitmap(path))
+            Assert.Equal(paths.OrderBy(p => p), Directory.GetFiles(folder).OrderBy(p => p));
+            Assert.Equal(2, paths.Distinct().Count());
+            using (var image = new Bitmap(paths[1]))
             {
                 Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
                 Assert.Equal(new Size(320, 180), image.Size);
@@ -73,25 +87,27 @@ namespace SportsDriveRecorder.Tests
                 KmlUtil.ExportKmz(panel.ChapterDataList, tripKmz);
                 CardData cardData = ProgramRunner.Field<CardData>(main, "cardData");
                 MoveProtectInfo g = cardData.MoveProtectList.First(m => m.DateTime == SampleCard.Trip1Start.AddSeconds(3));
-                cardData.GetEventChapter(g, out List<ChapterData> chapters, out int id, out int start, out int end);
-                KmlUtil.ExportKmz(chapters, start, end, g, eventKmz);
+                cardData.GetEventChapter(g, out List<ChapterData> chapters, out int id, out _, out _);
+                // An event's own range (10 s each side) holds this 4 s trip whole: here it gets a part of it, from
+                // 1.5 s before the event (frame 15 of chapter 1) to 0.5 s after (frame 15 of chapter 2).
+                KmlUtil.ExportKmz(chapters, id - 1500, id + 500, g, eventKmz);
                 return true;
             });
-            // trip 1: chapter 1 from (LATITUDE, LONGITUDE), chapter 2 from +200, 20 frames 10 apart each
+            List<string> Line(string kml) => Regex.Match(kml, "<LineString>.*?<coordinates>(.*?)</coordinates>", RegexOptions.Singleline)
+                .Groups[1].Value.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            List<string> Points(string kml) => Regex.Matches(kml, "<Point><coordinates>(.*?)</coordinates>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+
+            // trip 1: chapter 1 from (LATITUDE, LONGITUDE), chapter 2 from +200, 20 frames 100 ms and 10 apart each
             var route = Enumerable.Range(0, 40).Select(i => Coordinate((i / 20) * 200 + (i % 20) * 10)).ToList();
-            foreach (string kmz in new[] { tripKmz, eventKmz })
-            {
-                string kml = ReadKml(kmz);
-                var line = Regex.Match(kml, "<LineString>.*?<coordinates>(.*?)</coordinates>", RegexOptions.Singleline).Groups[1].Value;
-                Assert.Equal(route, line.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList());
-                var points = Regex.Matches(kml, "<Point><coordinates>(.*?)</coordinates>").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-                var expected = new List<string> { route.First(), route.Last() };
-                if (kmz == eventKmz)
-                {
-                    expected.Add(Coordinate(300));
-                }
-                Assert.Equal(expected, points);
-            }
+            string trip = ReadKml(tripKmz);
+            Assert.Equal(route, Line(trip));
+            Assert.Equal(new List<string> { route.First(), route.Last() }, Points(trip));
+
+            // the event: the frames before and after its range are left out, both ends are kept
+            var part = route.GetRange(15, 21);
+            string ev = ReadKml(eventKmz);
+            Assert.Equal(part, Line(ev));
+            Assert.Equal(new List<string> { part.First(), part.Last(), Coordinate(300) }, Points(ev));
         }
 
         private static string Coordinate(int offset)

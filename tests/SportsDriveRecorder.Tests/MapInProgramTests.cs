@@ -49,13 +49,16 @@ namespace SportsDriveRecorder.Tests
             });
         }
 
+        /// <summary>The first draw's centre: the recording's first point.</summary>
+        private static readonly string Centre = string.Format("setCenter({0}, {1});", Number(SampleCard.LATITUDE), Number(SampleCard.LONGITUDE));
+
         private static string Number(int value)
         {
             return JsonConvert.SerializeObject(KmlUtil.ConvS2D(value, 6));
         }
 
         [Fact]
-        public void MarkersRouteAndCarReachThePageAndTheViewIsSavedOnCloseAndUsedOnTheNextOpen()
+        public void MarkersRouteAndCarReachThePageAndTheSavedZoomButNotTheSavedCentreIsUsedOnTheNextOpen()
         {
             Settings.Default.iniMapZoom = "9";
             Settings.Default.iniMapCenterLat = "35.5";
@@ -66,13 +69,13 @@ namespace SportsDriveRecorder.Tests
                 if (panel == null)
                 {
                     // A marker per chapter with a position, per event and per adventure chapter; the parking
-                    // trip and its surveillance event have no position. Then the saved view.
+                    // trip and its surveillance event have no position. Then the saved zoom, centred on the recording.
                     Assert.Equal(new[] { "A0_0", "A0_1", "C0_0", "C0_1", "E0" },
                         web.Scripts.Where(s => s.StartsWith("addMarker(")).Select(s => s.Split('"')[1]).Distinct().OrderBy(s => s));
                     Assert.Contains(string.Format("addMarker(\"C0_1\", {0}, {1}, ", Number(SampleCard.LATITUDE + 200), Number(SampleCard.LONGITUDE + 200)), web.Scripts.First(s => s.Contains("\"C0_1\"")));
                     Assert.EndsWith(", 4);", web.Scripts.First(s => s.Contains("\"A0_0\"")));
                     Assert.Contains("setZoom(9);", web.Scripts);
-                    Assert.Contains("setCenter(35.5, 139.5);", web.Scripts);
+                    Assert.Equal(new[] { Centre }, web.Scripts.Where(s => s.StartsWith("setCenter(")).Distinct());
                     panel = ProgramRunner.Field<PlayMoviePanel>(main, "playMoviePanel");
                     Assert.True((bool)typeof(frmMain).GetMethod("ChangeRecSelectRow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { 0, 0 }));
                     return false;
@@ -101,11 +104,11 @@ namespace SportsDriveRecorder.Tests
             Assert.Equal(new[] { "12", "35.75", "139.25" }, new[] { Settings.Default.iniMapZoom, Settings.Default.iniMapCenterLat, Settings.Default.iniMapCenterLng });
             Assert.False(Settings.Default.iniMapDispBalloon);
 
-            // The next open starts from it.
+            // The next open starts from the saved zoom, centred on the recording's first point.
             WithCardOpen((main, web) =>
             {
-                Assert.Equal(new[] { "setDispBalloon(false);", "setZoom(12);", "setCenter(35.75, 139.25);" },
-                    web.Scripts.Where(s => s.StartsWith("setDispBalloon(") || s.StartsWith("setZoom(") || s.StartsWith("setCenter(35.75")).Distinct());
+                Assert.Equal(new[] { "setDispBalloon(false);", Centre, "setZoom(12);" },
+                    web.Scripts.Where(s => s.StartsWith("setDispBalloon(") || s.StartsWith("setZoom(") || s.StartsWith("setCenter(")).Distinct());
                 Settings.Default.iniMapDispBalloon = true;
                 main.CloseFile();
                 main.Close();

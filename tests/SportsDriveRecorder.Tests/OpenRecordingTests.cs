@@ -13,20 +13,11 @@ using Xunit;
 namespace SportsDriveRecorder.Tests
 {
     [Collection("UI")]
-    public class OpenRecordingTests : IClassFixture<OpenRecordingTests.Card>
+    public class OpenRecordingTests : IClassFixture<SampleCardFixture>
     {
-        /// <summary>The maker's card in a temp folder, once per class.</summary>
-        public class Card : IDisposable
-        {
-            public readonly string Root = Path.Combine(Path.GetTempPath(), "sdr_open_" + Guid.NewGuid().ToString("N"));
-            public readonly string Folder;
-            public Card() { Folder = SampleCard.Write(Root); }
-            public void Dispose() { Directory.Delete(Root, true); }
-        }
+        private readonly SampleCardFixture card;
 
-        private readonly Card card;
-
-        public OpenRecordingTests(Card card)
+        public OpenRecordingTests(SampleCardFixture card)
         {
             this.card = card;
         }
@@ -45,7 +36,7 @@ namespace SportsDriveRecorder.Tests
                 {
                     main = forms.OfType<frmMain>().FirstOrDefault(f => f.Visible);
                     if (main == null) { return false; }
-                    Assert.True(main.ReadFile(card.Folder));
+                    Assert.True(main.ReadFile(card.Card));
                     Assert.Equal(new[] { 1, 2, 1, 1, 1 }, new[] { "tblRec", "tblChapter", "tblEvent", "tblSurveillance", "tblAdventure" }.Select(t => table(t).Rows.Count));
                     string format = ProgramRunner.Field<string>(main, "tabDateFormat");
                     CultureInfo culture = ProgramRunner.Field<CultureInfo>(main, "dateTimeCultureInfo");
@@ -67,12 +58,12 @@ namespace SportsDriveRecorder.Tests
 
                 // A movie of another file version is refused, one of ours is taken.
                 string wrong = Path.Combine(card.Root, "OLD.MP4");
-                string good = Path.Combine(card.Folder, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1));
+                string good = Path.Combine(card.Card, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1));
                 VideoInfo video = CutVideoUtility.ReadVideoInfo(good);
                 byte[] bytes = File.ReadAllBytes(good);
                 File.WriteAllBytes(wrong, bytes.Take(bytes.Length - 8 - new SettingInfo().FileInfoData.Length - video.ToBytes().Length).ToArray());
                 video.FileVersion = "0.9.0";
-                CutVideoUtility.AppendBox(wrong, video);
+                SampleCard.AppendBox(wrong, video);
                 MethodInfo check = typeof(frmMain).GetMethod("CheckFileVersion", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(ChapterData) }, null);
                 using (CardData old = new CardData(wrong))
                 using (CardData ours = new CardData(good))
@@ -81,6 +72,16 @@ namespace SportsDriveRecorder.Tests
                     Assert.False((bool)check.Invoke(main, new object[] { old.TripList[0].ChapterDataList[0] }));
                     Assert.True((bool)check.Invoke(main, new object[] { ours.TripList[0].ChapterDataList[0] }));
                 }
+
+                // A .DAT recording shows the time of its records, not the file's.
+                string dat = Path.Combine(card.Root, "REC.DAT");
+                DateTime recorded = new DateTime(2022, 3, 3, 8, 0, 0);
+                SampleCard.WriteDat(dat, recorded);
+                File.SetLastWriteTime(dat, new DateTime(2021, 1, 1, 12, 0, 0));
+                Assert.True(main.ReadFile(dat));
+                Assert.Equal(recorded.ToString(ProgramRunner.Field<string>(main, "tabDateFormat"), ProgramRunner.Field<CultureInfo>(main, "dateTimeCultureInfo")),
+                    cell("tblRec", "colRecDateString"));
+                main.CloseFile();
                 main.Close();
                 return true;
             });
@@ -89,7 +90,7 @@ namespace SportsDriveRecorder.Tests
         [Fact]
         public void TripsGroupByNameInBranchOrderParkingStaysOffTheRecListAndEventsFindTheirChapters()
         {
-            using (CardData data = new CardData(card.Folder))
+            using (CardData data = new CardData(card.Card))
             {
                 Assert.Equal(new[] { SampleCard.TRIP1, SampleCard.TRIP2 }, data.TripList.Select(t => t.TripName));
                 Assert.Equal(new[] { "202405010930N0001.MP4", "202405010930N0002.MP4" }, data.TripList[0].ChapterDataList.Select(c => c.FileName));
@@ -110,8 +111,8 @@ namespace SportsDriveRecorder.Tests
             // A folder without a recorder movie (no branch number, or branch 0) gives no trip.
             string empty = Path.Combine(card.Root, "EMPTY");
             Directory.CreateDirectory(empty);
-            File.Copy(Path.Combine(card.Folder, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1)), Path.Combine(empty, SampleCard.MovieName(SampleCard.TRIP1, 'N', 0)));
-            File.Copy(Path.Combine(card.Folder, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1)), Path.Combine(empty, "CLIP.MP4"));
+            File.Copy(Path.Combine(card.Card, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1)), Path.Combine(empty, SampleCard.MovieName(SampleCard.TRIP1, 'N', 0)));
+            File.Copy(Path.Combine(card.Card, SampleCard.MovieName(SampleCard.TRIP1, 'N', 1)), Path.Combine(empty, "CLIP.MP4"));
             Assert.Empty(FileUtil.GetMoveFiles(empty));
             using (CardData data = new CardData(empty))
             {

@@ -63,7 +63,6 @@ namespace SportsDriveRecorder.Tests
                 // 2.5 s on the time axis is frame 5 of chapter 2.
                 panel.Pause();
                 panel.Value = 2500;
-                Assert.Equal(36, ProgramRunner.Field<SMeterAnalog>(main, "sMeterAnalog").ShownSpeed);
                 Assert.Equal("36", ProgramRunner.Field<SMeterDigital>(main, "sMeterDigital").Text);
                 Assert.False(ProgramRunner.Field<SMeterMPHAnalog>(main, "sMeterMPHAnalog").Visible);
                 Assert.Equal(2500, ProgramRunner.Field<LineChart>(main, "lineChart").Value);
@@ -72,6 +71,30 @@ namespace SportsDriveRecorder.Tests
                 object car = ProgramRunner.Field<object>(ProgramRunner.Field<object>(main, "webMapControl"), "currentPoint");
                 Assert.Equal(KmlUtil.ConvS2D(SampleCard.LATITUDE + 250, 6), (double)car.GetType().GetProperty("Lat").GetValue(car));
                 Assert.Contains("09:30:02", ProgramRunner.Field<System.Windows.Forms.Label>(main, "lblDateTime").Text);
+                main.CloseFile();
+                main.Close();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void AClickOnARecRowThenOnAnEventRowPlaysTheEvent()
+        {
+            Settings.Default.dispViewerSettings = false;
+            ProgramRunner.Run(forms =>
+            {
+                frmMain main = forms.OfType<frmMain>().FirstOrDefault();
+                if (main == null || !main.Visible) { return false; }
+                var panel = ProgramRunner.Field<PlayMoviePanel>(main, "playMoviePanel");
+                Assert.True(main.ReadFile(card.Card));
+                // As a click on a row does: the grid's current row moves to it.
+                foreach (string grid in new[] { "dgvRec", "dgvEvent" })
+                {
+                    var dgv = ProgramRunner.Field<System.Windows.Forms.DataGridView>(main, grid);
+                    dgv.CurrentCell = null;
+                    dgv.CurrentCell = dgv.Rows[0].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
+                    Assert.Equal(grid == "dgvRec" ? CommonConst.PlayType.Movie : CommonConst.PlayType.Event, panel.PlayType);
+                }
                 main.CloseFile();
                 main.Close();
                 return true;

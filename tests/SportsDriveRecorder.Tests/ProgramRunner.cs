@@ -15,10 +15,12 @@ namespace SportsDriveRecorder.Tests
         {
             DateTime deadline = DateTime.Now.AddSeconds(timeoutSeconds);
             bool done = false;
+            bool wasModal = false;
             Exception failure = null;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
+                bool modal = Application.OpenForms.Cast<Form>().Any(o => o.Modal);
                 try
                 {
                     if (!done && step(Application.OpenForms.Cast<Form>().ToArray()))
@@ -40,12 +42,13 @@ namespace SportsDriveRecorder.Tests
                 {
                     // Ends the run whatever state a failure left: dialogs and message boxes are
                     // cancelled, the recording is closed so the exit question is not asked. The main
-                    // form waits for a tick with no modal loop: closed inside one, Mono's Run never ends.
+                    // form waits until this tick and the one before saw no modal form: a dialog just
+                    // closed may still be leaving its loop, and closed inside one, Mono's Run never ends.
                     foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray())
                     {
                         if (f is frmMain)
                         {
-                            if (Application.OpenForms.Cast<Form>().Any(o => o.Modal)) { continue; }
+                            if (modal || wasModal) { continue; }
                             typeof(frmMain).GetMethod("CloseFile", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null)?.Invoke(f, null);
                         }
                         else
@@ -56,8 +59,14 @@ namespace SportsDriveRecorder.Tests
                     }
                     if (Application.OpenForms.Count == 0) { timer.Stop(); }
                 }
+                wasModal = modal;
             };
             timer.Start();
+            // On a machine with no saved settings Main's first-start Upgrade() reloads them and would
+            // drop what the test set: the test starts as an installation that has upgraded already.
+            Properties.Settings.Default.IsUpgrade = true;
+            // The shipped version address is on the web: a run here reads a version file on this machine or none.
+            if (Properties.Settings.Default.versionCheckUrl.StartsWith("http")) { Properties.Settings.Default.versionCheckUrl = string.Empty; }
             typeof(frmMain).Assembly.GetType("SportsDriveRecorder.Program")
                 .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(null, null);

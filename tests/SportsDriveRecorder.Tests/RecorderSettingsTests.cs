@@ -110,14 +110,14 @@ namespace SportsDriveRecorder.Tests
                         .GetMethod("EditSetting", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null));
                     Assert.Contains(Resources.MessageBoxNotFindDrive, warning);
 
-                    // The rest of EditSetting on the card folder itself.
-                    Assert.Equal(Sample, Open(main, card.Card));
-                    Open(main, card.Card, d => Assert.Contains(Resources.MessageBoxSetupSaved, Save(d, changed)));
+                    // The rest of EditSetting on the card's root, as the drive dialog returns it.
+                    Assert.Equal(Sample, Open(main, card.Root));
+                    Open(main, card.Root, d => Assert.Contains(Resources.MessageBoxSetupSaved, Save(d, changed)));
                     SettingInfo back = new SettingInfo();
-                    back.Load(Path.Combine(card.Card, CommonConst.FILE_NAME_SETTING_WRITE));
+                    back.Load(Path.Combine(card.Root, CommonConst.FILE_NAME_SETTING_WRITE));
                     Assert.Equal(90, back.GetOpeTime());
                     Assert.Equal(2, back.GetSurvAccOffTime());
-                    Assert.Equal(changed, Open(main, card.Card));
+                    Assert.Equal(changed, Open(main, card.Root));
                 }
                 finally
                 {

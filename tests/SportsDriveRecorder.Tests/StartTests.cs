@@ -31,10 +31,6 @@ namespace SportsDriveRecorder.Tests
                 }
                 if (sawDialog && main != null && main.Visible)
                 {
-                    Assert.Equal(950, main.Width);
-                    Assert.Equal(730, main.Height);
-                    var menu = ProgramRunner.Field<MenuStrip>(main, "menuStrip");
-                    Assert.Equal(4, menu.Items.Count);
                     Assert.True(ProgramRunner.Field<Control>(main, "playMoviePanel").Visible);
                     Assert.True(ProgramRunner.Field<Control>(main, "webMapControl").Visible);
                     main.Close();

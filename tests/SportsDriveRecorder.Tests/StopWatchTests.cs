@@ -13,23 +13,6 @@ using Xunit;
 
 namespace SportsDriveRecorder.Tests
 {
-    /// <summary>The sample card in a temp folder, made once for the class.</summary>
-    public sealed class SampleCardFixture : IDisposable
-    {
-        public readonly string Root = Path.Combine(Path.GetTempPath(), "sdr-card-" + Guid.NewGuid().ToString("N"));
-        public readonly string Card;
-
-        public SampleCardFixture()
-        {
-            Card = SampleCard.Write(Root);
-        }
-
-        public void Dispose()
-        {
-            try { Directory.Delete(Root, true); } catch (IOException) { }
-        }
-    }
-
     [Collection("UI")]
     public class StopWatchTests : IClassFixture<SampleCardFixture>
     {

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
-using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
+using SportsDriveRecorder.Const;
+using SportsDriveRecorder.Properties;
 using SportsDriveRecorder.Util;
 using Xunit;
 
@@ -10,49 +12,73 @@ namespace SportsDriveRecorder.Tests
     [Collection("UI")]
     public class VersionCheckTests
     {
-        [Fact]
-        public void IsNewVersionIsTrueUnlessTheDownloadedVersionIsNewer()
-        {
-            var running = AppUtil.FileVerInfo;
-            var check = new VersionCheck("");
-            Assert.True(check.IsNewVersion(running)); // nothing downloaded yet
-            var latest = typeof(VersionCheck).GetProperty("LatestVersion");
-
-            latest.SetValue(check, new Version(running.FileMajorPart, running.FileMinorPart)); // same ("1.0" = 1.0.0.0)
-            Assert.True(check.IsNewVersion(running));
-            latest.SetValue(check, new Version(0, 9, 9, 9)); // older
-            Assert.True(check.IsNewVersion(running));
-            latest.SetValue(check, new Version(running.FileMajorPart, running.FileMinorPart, running.FileBuildPart, running.FilePrivatePart + 1)); // newer
-            Assert.False(check.IsNewVersion(running));
-        }
-
-        [Fact]
-        public void CheckAgainstALocalFileRaisesItsEventOnTheStartingThreadWithTheDownloadedVersion()
+        /// <summary>
+        /// Starts the program with a version file on this machine whose first line is <paramref name="version"/>,
+        /// closes it 2 s after the main form shows and returns the message box seen meanwhile (null if none).
+        /// </summary>
+        private static string StartWithVersionFile(Version version)
         {
             string path = Path.Combine(Path.GetTempPath(), "sdr-version-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.WriteAllText(path, "2.3.4.5\r\nrelease notes\r\n");
-            var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            File.WriteAllText(path, version + "\r\nrelease notes\r\n");
+            Settings.Default.versionCheckUrl = new Uri(path).AbsoluteUri;
+            Settings.Default.dispViewerSettings = false;
             try
             {
-                var check = new VersionCheck(new Uri(path).AbsoluteUri);
-                int raisedOn = -1;
-                check.DownloadFileCompleted += sender => raisedOn = Thread.CurrentThread.ManagedThreadId;
-                check.Start();
-                DateTime deadline = DateTime.Now.AddSeconds(20);
-                while (raisedOn == -1 && DateTime.Now < deadline)
+                DateTime? shown = null;
+                return StopWatchTests.Answer(DialogResult.OK, () => ProgramRunner.Run(forms =>
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                Assert.Equal(Thread.CurrentThread.ManagedThreadId, raisedOn);
-                Assert.Equal(new Version(2, 3, 4, 5), check.LatestVersion);
+                    frmMain main = forms.OfType<frmMain>().FirstOrDefault();
+                    if (main == null || !main.Visible) { return false; }
+                    shown = shown ?? DateTime.Now;
+                    if (DateTime.Now < shown.Value.AddSeconds(2) || forms.Any(f => f.Modal)) { return false; }
+                    main.Close();
+                    return true;
+                }));
             }
             finally
             {
-                SynchronizationContext.SetSynchronizationContext(previous);
+                Settings.Default.versionCheckUrl = string.Empty;
+                Settings.Default.Save();
                 File.Delete(path);
             }
+        }
+
+        private static Version Running(int addToLastPart)
+        {
+            var running = AppUtil.FileVerInfo;
+            return new Version(running.FileMajorPart, running.FileMinorPart, running.FileBuildPart, running.FilePrivatePart + addToLastPart);
+        }
+
+        [Fact]
+        public void ANewerVersionOnTheVersionFileIsAnnouncedAtStart()
+        {
+            string box = StartWithVersionFile(Running(1));
+            Assert.NotNull(box);
+            Assert.Contains(string.Format(Resources.MessageBoxNewVersion, CommonConst.APP_TITLE), box);
+        }
+
+        [Fact]
+        public void TheRunningVersionOnTheVersionFileIsNotAnnounced()
+        {
+            Assert.Null(StartWithVersionFile(Running(0)));
+        }
+
+        [Fact]
+        public void IsNewVersionIsTrueUnlessTheReadVersionIsNewer()
+        {
+            var running = AppUtil.FileVerInfo;
+            var check = new VersionCheck();
+            Assert.True(check.IsNewVersion(running)); // nothing read yet
+            var latest = typeof(VersionCheck).GetProperty("LatestVersion");
+
+            latest.SetValue(check, Running(0)); // same
+            Assert.True(check.IsNewVersion(running));
+            latest.SetValue(check, new Version(running.FileMajorPart, running.FileMinorPart)); // "1.0" = 1.0.0.0
+            Assert.True(check.IsNewVersion(running));
+            latest.SetValue(check, new Version(0, 9, 9, 9)); // older
+            Assert.True(check.IsNewVersion(running));
+            latest.SetValue(check, Running(1)); // newer
+            Assert.False(check.IsNewVersion(running));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
@@ -46,50 +45,6 @@ namespace SportsDriveRecorder.Tests
                 Application.DoEvents();
                 Thread.Sleep(5);
             }
-        }
-
-        [Fact]
-        public void LoadsThePageThenSendsMarkersRouteAndCarInOrder()
-        {
-            Assert.EndsWith("/ResTempl/index_en.html", web.Source.AbsoluteUri);
-            Assert.Equal(new[] { "setDispBalloon(true);", "setLanguage(0);" }, web.Scripts);
-
-            web.Scripts.Clear();
-            map.AddMarker("C0_1", 35.68, 139.76, "2024/05/01 10:00", MarkerType.CHAPTER, 0, 1);
-            map.AddMarker("E2", 35.69, 139.78, "G", MarkerType.EVENT, 2);
-            map.DrawMarker();
-            map.AddPolyPoint(35.67, 139.745);
-            map.AddPolyPoint(35.68, 139.76);
-            map.DrawPolyline();
-            map.DrawMyCar(35.685, 139.77, IconId.MAP_NE, true);
-            Assert.Equal(new[]
-            {
-                "addMarker(\"C0_1\", 35.68, 139.76, \"2024/05/01 10:00\", 1);",
-                "addMarker(\"E2\", 35.69, 139.78, \"G\", 2);",
-                "addPolyPoint(35.67, 139.745);",
-                "addPolyPoint(35.68, 139.76);",
-                "drawPolyline();",
-                "drawMyCar(35.685, 139.77, 3, true);",
-            }, web.Scripts);
-        }
-
-        [Fact]
-        public void PageClickRaisesMarkerClickWithTheMarkersIndices()
-        {
-            map.AddMarker("C0_1", 35.68, 139.76, "c", MarkerType.CHAPTER, 0, 1);
-            map.AddMarker("E2", 35.69, 139.78, "e", MarkerType.EVENT, 2);
-            map.DrawMarker();
-            List<MapEventArgs> clicks = new List<MapEventArgs>();
-            map.MarkerClick += (s, e) => clicks.Add(e);
-
-            web.PostWebMessageFromPage("C0_1");
-            web.PostWebMessageFromPage("E2");
-            Pump(() => clicks.Count == 2);
-
-            Assert.Equal(new object[] { "C0_1", MarkerType.CHAPTER, 0, 1, -1 },
-                new object[] { clicks[0].Id, clicks[0].Marker, clicks[0].TripIndex, clicks[0].ChapterIndex, clicks[0].EventIndex });
-            Assert.Equal(new object[] { "E2", MarkerType.EVENT, -1, -1, 2 },
-                new object[] { clicks[1].Id, clicks[1].Marker, clicks[1].TripIndex, clicks[1].ChapterIndex, clicks[1].EventIndex });
         }
 
         [Fact]

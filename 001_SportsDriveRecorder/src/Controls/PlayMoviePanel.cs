@@ -109,7 +109,7 @@ namespace SportsDriveRecorder.Controls
                 x += b.Width + 2;
             }
             btnPrev.Text = "|<";
-            btnStop.Text = "Stop";
+            btnStop.Text = Properties.Resources.ButtonStop;
             btnNext.Text = ">|";
             btnPrev.Click += (s, e) => PrevTrip?.Invoke(this, EventArgs.Empty);
             btnNext.Click += (s, e) => NextTrip?.Invoke(this, EventArgs.Empty);
@@ -118,7 +118,7 @@ namespace SportsDriveRecorder.Controls
             lblTime.SetBounds(x + 4, 26, 110, 18);
             lblTime.ForeColor = Color.White;
             chkMute.SetBounds(x + 116, 24, 56, 20);
-            chkMute.Text = "Mute";
+            chkMute.Text = Properties.Resources.CheckBoxMute;
             chkMute.ForeColor = Color.White;
             chkMute.CheckedChanged += (s, e) => IsMute = chkMute.Checked;
             trkVolume.SetBounds(x + 174, 20, 90, 28);
@@ -644,7 +644,7 @@ namespace SportsDriveRecorder.Controls
         {
             bool open = chapterDataList.Count > 0 && playStatus != CommonConst.PlayStatus.None;
             btnPlay.Enabled = btnStop.Enabled = seekBar.Enabled = open;
-            btnPlay.Text = playStatus == CommonConst.PlayStatus.Play ? "Pause" : "Play";
+            btnPlay.Text = playStatus == CommonConst.PlayStatus.Play ? Properties.Resources.ButtonPause : Properties.Resources.ButtonPlay;
             lblTime.Text = open ? FormatTime(value) + " / " + FormatTime(EndValue) : "--:-- / --:--";
             seekBar.Invalidate();
         }
@@ -657,13 +657,13 @@ namespace SportsDriveRecorder.Controls
 
         private void SetTooltips(ToolTip tip)
         {
-            tip.SetToolTip(btnPrev, "Previous");
-            tip.SetToolTip(btnPlay, "Play / Pause");
-            tip.SetToolTip(btnStop, "Stop");
-            tip.SetToolTip(btnNext, "Next");
-            tip.SetToolTip(chkMute, "Mute");
-            tip.SetToolTip(trkVolume, "Volume");
-            tip.SetToolTip(nudGamma, "Gamma");
+            tip.SetToolTip(btnPrev, Properties.Resources.ToolTipPrevious);
+            tip.SetToolTip(btnPlay, Properties.Resources.ToolTipPlayPause);
+            tip.SetToolTip(btnStop, Properties.Resources.ToolTipStop);
+            tip.SetToolTip(btnNext, Properties.Resources.ToolTipNext);
+            tip.SetToolTip(chkMute, Properties.Resources.ToolTipMute);
+            tip.SetToolTip(trkVolume, Properties.Resources.ToolTipVolume);
+            tip.SetToolTip(nudGamma, Properties.Resources.ToolTipGamma);
         }
 
         private void ClampCenter()

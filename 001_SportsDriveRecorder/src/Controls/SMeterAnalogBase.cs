@@ -80,12 +80,6 @@ namespace SportsDriveRecorder.Controls
             Invalidate();
         }
 
-        /// <summary>表示中の速度</summary>
-        public double ShownSpeed
-        {
-            get { return shown; }
-        }
-
         private void Timer_Tick(object sender, EventArgs e)
         {
             double t = (DateTime.Now - animStart).TotalMilliseconds / Duration;

@@ -12,9 +12,10 @@ namespace SportsDriveRecorder.Dialogs
         public AboutDialog()
         {
             InitializeComponent();
-            this.Text = "About " + CommonConst.APP_TITLE;
+            this.btnOK.Text = Properties.Resources.ButtonOK;
+            this.Text = string.Format(Properties.Resources.TitleAbout, CommonConst.APP_TITLE);
             this.lblTitle.Text = CommonConst.APP_TITLE;
-            this.lblVersion.Text = "Version " + AppUtil.FileVerInfo.FileVersion;
+            this.lblVersion.Text = string.Format(Properties.Resources.LabelVersion, AppUtil.FileVerInfo.FileVersion);
         }
     }
 }

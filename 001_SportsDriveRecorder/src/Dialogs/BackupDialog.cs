@@ -29,6 +29,12 @@ namespace SportsDriveRecorder.Dialogs
         public BackupDialog()
         {
             InitializeComponent();
+            grpScope.Text = Properties.Resources.GroupBoxBackupRecordings;
+            rdoAll.Text = Properties.Resources.RadioButtonBackupAll;
+            rdoTrip.Text = Properties.Resources.RadioButtonBackupPlayingTrip;
+            btnStart.Text = Properties.Resources.ButtonBackUp;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            Text = Properties.Resources.TitleBackup;
         }
 
         /// <summary>開いているカード</summary>
@@ -47,11 +53,11 @@ namespace SportsDriveRecorder.Dialogs
         {
             base.OnLoad(e);
             pathDest = FileUtil.CombinePath(PathBackup ?? string.Empty, FolderName ?? string.Empty);
-            lblDest.Text = "Back up to: " + pathDest;
+            lblDest.Text = string.Format(Properties.Resources.LabelBackupTo, pathDest);
             rdoTrip.Enabled = PlayChapter != null && PlayChapter.Parent != null;
             if (rdoTrip.Enabled)
             {
-                rdoTrip.Text = "Only the playing trip (" + PlayChapter.Parent.TripName + ")";
+                rdoTrip.Text = string.Format(Properties.Resources.RadioButtonBackupPlayingTripName, PlayChapter.Parent.TripName);
             }
         }
 
@@ -60,18 +66,18 @@ namespace SportsDriveRecorder.Dialogs
             string source = CardData == null ? null : CardData.OpenSourcePath;
             if (string.IsNullOrEmpty(source) || !Directory.Exists(source))
             {
-                MessageBox.Show(this, "The card folder is not found.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.MessageBoxCardFolderNotFound, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (string.IsNullOrEmpty(PathBackup) || string.IsNullOrEmpty(FolderName) || !FileUtil.CheckInvalidFileName(FolderName)
                 || !FileUtil.CheckInvalidPath(pathDest))
             {
-                MessageBox.Show(this, "The backup folder name is not valid.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.MessageBoxBackupFolderNameInvalid, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (Directory.Exists(pathDest))
             {
-                MessageBox.Show(this, "The backup folder already exists:\n" + pathDest, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, string.Format(Properties.Resources.MessageBoxBackupFolderExists, pathDest), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -82,7 +88,7 @@ namespace SportsDriveRecorder.Dialogs
                 long free = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(PathBackup))).AvailableFreeSpace;
                 if (free < total)
                 {
-                    MessageBox.Show(this, "There is not enough free space for the backup.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(this, Properties.Resources.MessageBoxBackupNoFreeSpace, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
@@ -166,7 +172,7 @@ namespace SportsDriveRecorder.Dialogs
             if (e.Error == null && !e.Cancelled)
             {
                 progressBar.Value = 100;
-                MessageBox.Show(this, "The backup is complete.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, Properties.Resources.MessageBoxBackupComplete, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 DialogResult = DialogResult.OK;
                 return;
             }

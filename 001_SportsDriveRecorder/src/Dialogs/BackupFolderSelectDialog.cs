@@ -26,10 +26,12 @@ namespace SportsDriveRecorder.Dialogs
         public BackupFolderSelectDialog(Mode mode)
         {
             InitializeComponent();
+            btnDelete.Text = Properties.Resources.ButtonDelete;
+            btnClose.Text = Properties.Resources.ButtonClose;
             if (mode == Mode.Cleanup)
             {
-                Text = "Clean up backups";
-                lblComment.Text = "Check the backup folders to delete.";
+                Text = Properties.Resources.TitleCleanUpBackups;
+                lblComment.Text = Properties.Resources.LabelCleanUpBackups;
             }
         }
 
@@ -80,7 +82,7 @@ namespace SportsDriveRecorder.Dialogs
         {
             string[] folders = lstFolder.CheckedItems.Cast<string>().Select(n => Path.Combine(pathBackup, n)).ToArray();
             if (folders.Length == 0
-                || MessageBox.Show(this, string.Format("Delete {0} backup folder(s)?\n{1}", folders.Length, string.Join("\n", folders.Select(Path.GetFileName))),
+                || MessageBox.Show(this, string.Format(Properties.Resources.MessageBoxDeleteBackupFolders, folders.Length, string.Join("\n", folders.Select(Path.GetFileName))),
                     Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
             {
                 return;

@@ -15,6 +15,10 @@ namespace SportsDriveRecorder.Dialogs
         public CardDriveSelectDialog()
         {
             InitializeComponent();
+            lblDrive.Text = Properties.Resources.LabelMemoryCardDrive;
+            btnOk.Text = Properties.Resources.ButtonOK;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            Text = Properties.Resources.TitleRecorderSettings;
         }
 
         /// <summary>選ばれたカードのルート（表示前に設定すると、そのドライブを選んでおく）</summary>

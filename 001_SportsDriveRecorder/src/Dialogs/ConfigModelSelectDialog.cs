@@ -17,6 +17,9 @@ namespace SportsDriveRecorder.Dialogs
         public ConfigModelSelectDialog()
         {
             InitializeComponent();
+            btnOk.Text = Properties.Resources.ButtonOK;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            Text = Properties.Resources.TitleRecorderModel;
         }
 
         /// <summary>設定ファイルのあるフォルダ</summary>
@@ -25,7 +28,7 @@ namespace SportsDriveRecorder.Dialogs
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            lblFolder.Text = "Folder: " + DirPathSetting;
+            lblFolder.Text = string.Format(Properties.Resources.LabelFolder, DirPathSetting);
             string path = FileUtil.CombinePath(DirPathSetting ?? string.Empty, CommonConst.FILE_NAME_SETTING_READ);
             string model = null;
             try
@@ -35,7 +38,7 @@ namespace SportsDriveRecorder.Dialogs
                     SettingInfo info = new SettingInfo();
                     info.Load_SETINF(path);
                     int? type = info.GetDeviceType();
-                    model = type.HasValue ? ((TerminalType)type.Value).ToString() : "(not recorded)";
+                    model = type.HasValue ? ((TerminalType)type.Value).ToString() : Properties.Resources.LabelModelNotRecorded;
                 }
             }
             catch (IOException)
@@ -44,7 +47,7 @@ namespace SportsDriveRecorder.Dialogs
             catch (FormatException)
             {
             }
-            lblModel.Text = model == null ? "No settings file is found in this folder." : "Model: " + model;
+            lblModel.Text = model == null ? Properties.Resources.LabelNoSettingsFile : string.Format(Properties.Resources.LabelModel, model);
             btnOk.Enabled = model != null;
         }
     }

@@ -13,51 +13,64 @@ namespace SportsDriveRecorder.Dialogs
     /// </summary>
     public partial class ExportMovieDialog : Form
     {
+        private readonly bool isCutVideo;
+
         public ExportMovieDialog(int selectStartSumFrameTS, int selectEndSumFrameTS, CommonConst.DispMode dispMode, bool isCutVideo, int recMode)
         {
             InitializeComponent();
+            lblPath.Text = Properties.Resources.LabelSaveTo;
+            grpOverlay.Text = Properties.Resources.GroupBoxOverlay;
+            chkDatetime.Text = Properties.Resources.CheckBoxDatetime;
+            chkSpeed.Text = Properties.Resources.SubtitlesSpeed;
+            chkAcceleration.Text = Properties.Resources.SubtitlesAcceleration;
+            chkPoint.Text = Properties.Resources.CheckBoxPosition;
+            btnOk.Text = Properties.Resources.ButtonOK;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            btnClear.Text = Properties.Resources.ButtonUnselect;
+            Text = Properties.Resources.TitleCutMovie;
+            this.isCutVideo = isCutVideo;
             int start = Math.Min(selectStartSumFrameTS, selectEndSumFrameTS);
             int end = Math.Max(selectStartSumFrameTS, selectEndSumFrameTS);
-            lblRange.Text = string.Format("Range: {0} - {1}  ({2})", FormatSpan(start), FormatSpan(end), FormatSpan(end - start));
-            string rec = recMode == 1 ? "Parking" : recMode == 2 ? "Adventure" : "Drive";
-            lblSource.Text = string.Format("Source: {0} recording, {1}{2}", rec,
-                dispMode == CommonConst.DispMode.AllInOne ? "all-in-one" : "separate",
-                isCutVideo ? ", already cut (its overlays are kept)" : string.Empty);
+            lblRange.Text = string.Format(Properties.Resources.LabelRange, FormatSpan(start), FormatSpan(end), FormatSpan(end - start));
+            string rec = recMode == 1 ? Properties.Resources.LabelRecModeParking : recMode == 2 ? Properties.Resources.LabelRecModeAdventure : Properties.Resources.LabelRecModeDrive;
+            lblSource.Text = string.Format(Properties.Resources.LabelSourceMovie, rec,
+                dispMode == CommonConst.DispMode.AllInOne ? Properties.Resources.LabelDispModeAllInOne : Properties.Resources.LabelDispModeSeparate,
+                isCutVideo ? Properties.Resources.LabelSourceAlreadyCut : string.Empty);
             grpOverlay.Enabled = !isCutVideo;
         }
 
-        /// <summary>保存先ファイル（フォルダが設定されたときは OK で既定のファイル名を付ける）</summary>
+        /// <summary>保存先ファイル（渡されたパスはそのフォルダ（MP4 でなければフォルダそのもの）に既定のファイル名を付けて示す）</summary>
         public string PathExport
         {
             get { return txtPath.Text; }
-            set { txtPath.Text = value; }
+            set { txtPath.Text = FileUtil.CombinePath(FileUtil.ExtensionEquals(value, FileUtil.EXTENSION_MP4) ? Path.GetDirectoryName(value) : value, DefaultFileName()); }
         }
 
         /// <summary>日時を焼き込む</summary>
         public bool ChkDatetime
         {
-            get { return chkDatetime.Checked; }
+            get { return chkDatetime.Checked && !isCutVideo; }
             set { chkDatetime.Checked = value; }
         }
 
         /// <summary>速度を焼き込む</summary>
         public bool ChkSpeed
         {
-            get { return chkSpeed.Checked; }
+            get { return chkSpeed.Checked && !isCutVideo; }
             set { chkSpeed.Checked = value; }
         }
 
         /// <summary>加速度を焼き込む</summary>
         public bool ChkAcceleration
         {
-            get { return chkAcceleration.Checked; }
+            get { return chkAcceleration.Checked && !isCutVideo; }
             set { chkAcceleration.Checked = value; }
         }
 
         /// <summary>位置を焼き込む</summary>
         public bool ChkPoint
         {
-            get { return chkPoint.Checked; }
+            get { return chkPoint.Checked && !isCutVideo; }
             set { chkPoint.Checked = value; }
         }
 
@@ -87,7 +100,7 @@ namespace SportsDriveRecorder.Dialogs
             if (path.Length == 0 || !FileUtil.CheckInvalidPath(path) || !FileUtil.CheckInvalidFileName(Path.GetFileName(path))
                 || string.IsNullOrEmpty(Path.GetDirectoryName(path)))
             {
-                MessageBox.Show(this, "Enter a valid file name to save to.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.MessageBoxInvalidSaveFileName, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             try

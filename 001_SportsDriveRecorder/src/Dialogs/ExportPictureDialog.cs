@@ -19,18 +19,27 @@ namespace SportsDriveRecorder.Dialogs
         public ExportPictureDialog(CommonConst.DispMode dispMode, bool isCutVideo)
         {
             InitializeComponent();
+            lblPath.Text = Properties.Resources.LabelSaveTo;
+            grpCaption.Text = Properties.Resources.GroupBoxCaption;
+            chkDatetime.Text = Properties.Resources.CheckBoxDatetime;
+            chkSpeed.Text = Properties.Resources.SubtitlesSpeed;
+            chkAcceleration.Text = Properties.Resources.SubtitlesAcceleration;
+            chkPoint.Text = Properties.Resources.CheckBoxPosition;
+            btnOk.Text = Properties.Resources.ButtonOK;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            Text = Properties.Resources.TitleSnapshot;
             this.isCutVideo = isCutVideo;
-            lblSource.Text = string.Format("Source: {0}{1}",
-                dispMode == CommonConst.DispMode.AllInOne ? "all-in-one" : "separate",
-                isCutVideo ? ", cut movie (captions already in the picture)" : string.Empty);
+            lblSource.Text = string.Format(Properties.Resources.LabelSourcePicture,
+                dispMode == CommonConst.DispMode.AllInOne ? Properties.Resources.LabelDispModeAllInOne : Properties.Resources.LabelDispModeSeparate,
+                isCutVideo ? Properties.Resources.LabelSourceCutMovie : string.Empty);
             grpCaption.Enabled = !isCutVideo;
         }
 
-        /// <summary>保存先ファイル（フォルダが設定されたときは OK で既定のファイル名を付ける）</summary>
+        /// <summary>保存先ファイル（渡されたパスはそのフォルダ（JPEG でなければフォルダそのもの）に既定のファイル名を付けて示す）</summary>
         public string PathExport
         {
             get { return txtPath.Text; }
-            set { txtPath.Text = value; }
+            set { txtPath.Text = FileUtil.CombinePath(FileUtil.ExtensionEquals(value, EXTENSION_JPG) || FileUtil.ExtensionEquals(value, ".JPEG") ? Path.GetDirectoryName(value) : value, DefaultFileName()); }
         }
 
         /// <summary>日時を描く</summary>
@@ -87,7 +96,7 @@ namespace SportsDriveRecorder.Dialogs
             if (path.Length == 0 || !FileUtil.CheckInvalidPath(path) || !FileUtil.CheckInvalidFileName(Path.GetFileName(path))
                 || string.IsNullOrEmpty(Path.GetDirectoryName(path)))
             {
-                MessageBox.Show(this, "Enter a valid file name to save to.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.MessageBoxInvalidSaveFileName, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             try

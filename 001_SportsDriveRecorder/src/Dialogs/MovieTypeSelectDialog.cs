@@ -29,6 +29,12 @@ namespace SportsDriveRecorder.Dialogs
         public MovieTypeSelectDialog()
         {
             InitializeComponent();
+            rdoPC.Text = Properties.Resources.RadioButtonMovieTypePC;
+            rdoCard.Text = Properties.Resources.RadioButtonMovieTypeCard;
+            rdoBackup.Text = Properties.Resources.RadioButtonMovieTypeBackup;
+            btnOk.Text = Properties.Resources.ButtonOK;
+            btnCancel.Text = Properties.Resources.ButtonCancel;
+            Text = Properties.Resources.TitleOpen;
         }
 
         /// <summary>メイン画面</summary>
@@ -143,7 +149,7 @@ namespace SportsDriveRecorder.Dialogs
                 : SelectMovieType == MovieType.Card ? DirPathCard : SelectBackupPath;
             if (string.IsNullOrEmpty(path) || path.Trim().Length == 0)
             {
-                MessageBox.Show(this, "Choose a file or folder to open.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, Properties.Resources.MessageBoxChooseFileOrFolder, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             DialogResult = DialogResult.OK;

@@ -26,6 +26,12 @@ namespace SportsDriveRecorder.Dialogs
         public StopWatchDialog()
         {
             InitializeComponent();
+            btnStart.Text = Properties.Resources.ButtonStart;
+            btnLap.Text = Properties.Resources.ButtonLap;
+            btnReset.Text = Properties.Resources.ButtonReset;
+            colSplit.Text = Properties.Resources.ColumnSplit;
+            colTotal.Text = Properties.Resources.ColumnTotal;
+            colTime.Text = Properties.Resources.SubtitlesTime;
             UpdateView();
         }
 
@@ -108,7 +114,7 @@ namespace SportsDriveRecorder.Dialogs
             }
             StopSumFrameTimeSpan = Math.Max(sumFrameTimeSpan, LastLapSumFrameTimeSpan);
             Status = StopWatchStatus.Stop;
-            AddRow("Stop", StopSumFrameTimeSpan);
+            AddRow(Properties.Resources.StopWatchStop, StopSumFrameTimeSpan);
             Changed();
         }
 
@@ -154,7 +160,7 @@ namespace SportsDriveRecorder.Dialogs
             StartSumFrameTimeSpan = currentSumFrameTimeSpan;
             StopSumFrameTimeSpan = 0;
             Status = StopWatchStatus.Start;
-            AddRow("Start", StartSumFrameTimeSpan);
+            AddRow(Properties.Resources.StopWatchStart, StartSumFrameTimeSpan);
             Changed();
         }
 
@@ -166,7 +172,7 @@ namespace SportsDriveRecorder.Dialogs
                 return;
             }
             lapList.Add(currentSumFrameTimeSpan);
-            AddRow("Lap " + lapList.Count, currentSumFrameTimeSpan);
+            AddRow(string.Format(Properties.Resources.StopWatchLap, lapList.Count), currentSumFrameTimeSpan);
             Changed();
         }
 
@@ -222,7 +228,7 @@ namespace SportsDriveRecorder.Dialogs
         private void UpdateView()
         {
             bool running = Status == StopWatchStatus.Start;
-            btnStart.Text = running ? "Stop" : "Start";
+            btnStart.Text = running ? Properties.Resources.ButtonStop : Properties.Resources.ButtonStart;
             btnLap.Enabled = running;
             btnReset.Enabled = running || lvLap.Items.Count > 0;
             UpdateTime();
@@ -246,7 +252,7 @@ namespace SportsDriveRecorder.Dialogs
                 lap = StopSumFrameTimeSpan - LastLapSumFrameTimeSpan;
             }
             lblTotal.Text = FormatSpan(total);
-            lblLap.Text = "Lap " + FormatSpan(lap);
+            lblLap.Text = string.Format(Properties.Resources.LabelLapTime, FormatSpan(lap));
         }
 
         /// <summary>

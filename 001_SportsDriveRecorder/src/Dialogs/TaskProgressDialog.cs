@@ -20,6 +20,7 @@ namespace SportsDriveRecorder.Dialogs
         public TaskProgressDialog(string title, object argument)
         {
             InitializeComponent();
+            this.btnCancel.Text = Properties.Resources.ButtonCancel;
             this.Text = title;
             this.argument = argument;
         }

@@ -14,6 +14,16 @@ namespace SportsDriveRecorder.Dialogs
         public ViewerSettingDialog()
         {
             InitializeComponent();
+            this.lblLanguage.Text = Properties.Resources.LabelLanguage;
+            this.lblDateFormat.Text = Properties.Resources.LabelDateFormat;
+            this.lblTimeZone.Text = Properties.Resources.LabelTimeZone;
+            this.lblSummerTime.Text = Properties.Resources.LabelSummerTime;
+            this.lblSpeedMeter.Text = Properties.Resources.LabelSpeedUnit;
+            this.lblNote.Text = Properties.Resources.LabelViewerSettingNote;
+            this.btnOK.Text = Properties.Resources.ButtonRestartNow;
+            this.btnIgnore.Text = Properties.Resources.ButtonApplyLater;
+            this.btnCancel.Text = Properties.Resources.ButtonCancel;
+            this.Text = Properties.Resources.TitleViewerSettings;
         }
 
         /// <summary>言語（LanguageType）</summary>

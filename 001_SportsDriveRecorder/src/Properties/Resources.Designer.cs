@@ -591,6 +591,177 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Apply later.
+        /// </summary>
+        internal static string ButtonApplyLater {
+            get {
+                return ResourceManager.GetString("ButtonApplyLater", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Back up.
+        /// </summary>
+        internal static string ButtonBackUp {
+            get {
+                return ResourceManager.GetString("ButtonBackUp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cancel.
+        /// </summary>
+        internal static string ButtonCancel {
+            get {
+                return ResourceManager.GetString("ButtonCancel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Close.
+        /// </summary>
+        internal static string ButtonClose {
+            get {
+                return ResourceManager.GetString("ButtonClose", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delete.
+        /// </summary>
+        internal static string ButtonDelete {
+            get {
+                return ResourceManager.GetString("ButtonDelete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lap.
+        /// </summary>
+        internal static string ButtonLap {
+            get {
+                return ResourceManager.GetString("ButtonLap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OK.
+        /// </summary>
+        internal static string ButtonOK {
+            get {
+                return ResourceManager.GetString("ButtonOK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pause.
+        /// </summary>
+        internal static string ButtonPause {
+            get {
+                return ResourceManager.GetString("ButtonPause", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Play.
+        /// </summary>
+        internal static string ButtonPlay {
+            get {
+                return ResourceManager.GetString("ButtonPlay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reset.
+        /// </summary>
+        internal static string ButtonReset {
+            get {
+                return ResourceManager.GetString("ButtonReset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Restart now.
+        /// </summary>
+        internal static string ButtonRestartNow {
+            get {
+                return ResourceManager.GetString("ButtonRestartNow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start.
+        /// </summary>
+        internal static string ButtonStart {
+            get {
+                return ResourceManager.GetString("ButtonStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stop.
+        /// </summary>
+        internal static string ButtonStop {
+            get {
+                return ResourceManager.GetString("ButtonStop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unselect.
+        /// </summary>
+        internal static string ButtonUnselect {
+            get {
+                return ResourceManager.GetString("ButtonUnselect", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date and time.
+        /// </summary>
+        internal static string CheckBoxDatetime {
+            get {
+                return ResourceManager.GetString("CheckBoxDatetime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mute.
+        /// </summary>
+        internal static string CheckBoxMute {
+            get {
+                return ResourceManager.GetString("CheckBoxMute", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Position.
+        /// </summary>
+        internal static string CheckBoxPosition {
+            get {
+                return ResourceManager.GetString("CheckBoxPosition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Split.
+        /// </summary>
+        internal static string ColumnSplit {
+            get {
+                return ResourceManager.GetString("ColumnSplit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Total.
+        /// </summary>
+        internal static string ColumnTotal {
+            get {
+                return ResourceManager.GetString("ColumnTotal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap downarrow {
@@ -695,11 +866,309 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Recordings.
+        /// </summary>
+        internal static string GroupBoxBackupRecordings {
+            get {
+                return ResourceManager.GetString("GroupBoxBackupRecordings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Caption.
+        /// </summary>
+        internal static string GroupBoxCaption {
+            get {
+                return ResourceManager.GetString("GroupBoxCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Overlay.
+        /// </summary>
+        internal static string GroupBoxOverlay {
+            get {
+                return ResourceManager.GetString("GroupBoxOverlay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Back up to: {0}.
+        /// </summary>
+        internal static string LabelBackupTo {
+            get {
+                return ResourceManager.GetString("LabelBackupTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Check the backup folders to delete..
+        /// </summary>
+        internal static string LabelCleanUpBackups {
+            get {
+                return ResourceManager.GetString("LabelCleanUpBackups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Date format.
+        /// </summary>
+        internal static string LabelDateFormat {
+            get {
+                return ResourceManager.GetString("LabelDateFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to all-in-one.
+        /// </summary>
+        internal static string LabelDispModeAllInOne {
+            get {
+                return ResourceManager.GetString("LabelDispModeAllInOne", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to separate.
+        /// </summary>
+        internal static string LabelDispModeSeparate {
+            get {
+                return ResourceManager.GetString("LabelDispModeSeparate", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Folder: {0}.
+        /// </summary>
+        internal static string LabelFolder {
+            get {
+                return ResourceManager.GetString("LabelFolder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Language.
+        /// </summary>
+        internal static string LabelLanguage {
+            get {
+                return ResourceManager.GetString("LabelLanguage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lap {0}.
+        /// </summary>
+        internal static string LabelLapTime {
+            get {
+                return ResourceManager.GetString("LabelLapTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Memory card drive:.
+        /// </summary>
+        internal static string LabelMemoryCardDrive {
+            get {
+                return ResourceManager.GetString("LabelMemoryCardDrive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model: {0}.
+        /// </summary>
+        internal static string LabelModel {
+            get {
+                return ResourceManager.GetString("LabelModel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to (not recorded).
+        /// </summary>
+        internal static string LabelModelNotRecorded {
+            get {
+                return ResourceManager.GetString("LabelModelNotRecorded", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No settings file is found in this folder..
+        /// </summary>
+        internal static string LabelNoSettingsFile {
+            get {
+                return ResourceManager.GetString("LabelNoSettingsFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Range: {0} - {1}  ({2}).
+        /// </summary>
+        internal static string LabelRange {
+            get {
+                return ResourceManager.GetString("LabelRange", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Adventure.
+        /// </summary>
+        internal static string LabelRecModeAdventure {
+            get {
+                return ResourceManager.GetString("LabelRecModeAdventure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Drive.
+        /// </summary>
+        internal static string LabelRecModeDrive {
+            get {
+                return ResourceManager.GetString("LabelRecModeDrive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parking.
+        /// </summary>
+        internal static string LabelRecModeParking {
+            get {
+                return ResourceManager.GetString("LabelRecModeParking", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save to:.
+        /// </summary>
+        internal static string LabelSaveTo {
+            get {
+                return ResourceManager.GetString("LabelSaveTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to , already cut (its overlays are kept).
+        /// </summary>
+        internal static string LabelSourceAlreadyCut {
+            get {
+                return ResourceManager.GetString("LabelSourceAlreadyCut", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to , cut movie (captions already in the picture).
+        /// </summary>
+        internal static string LabelSourceCutMovie {
+            get {
+                return ResourceManager.GetString("LabelSourceCutMovie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Source: {0} recording, {1}{2}.
+        /// </summary>
+        internal static string LabelSourceMovie {
+            get {
+                return ResourceManager.GetString("LabelSourceMovie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Source: {0}{1}.
+        /// </summary>
+        internal static string LabelSourcePicture {
+            get {
+                return ResourceManager.GetString("LabelSourcePicture", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Speed unit.
+        /// </summary>
+        internal static string LabelSpeedUnit {
+            get {
+                return ResourceManager.GetString("LabelSpeedUnit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Summer time.
+        /// </summary>
+        internal static string LabelSummerTime {
+            get {
+                return ResourceManager.GetString("LabelSummerTime", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Time zone.
+        /// </summary>
+        internal static string LabelTimeZone {
+            get {
+                return ResourceManager.GetString("LabelTimeZone", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version {0}.
+        /// </summary>
+        internal static string LabelVersion {
+            get {
+                return ResourceManager.GetString("LabelVersion", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The settings take full effect after the viewer restarts..
+        /// </summary>
+        internal static string LabelViewerSettingNote {
+            get {
+                return ResourceManager.GetString("LabelViewerSettingNote", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Announcement.
         /// </summary>
         internal static string MessageBoxAnnouncementTitle {
             get {
                 return ResourceManager.GetString("MessageBoxAnnouncementTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The backup is complete..
+        /// </summary>
+        internal static string MessageBoxBackupComplete {
+            get {
+                return ResourceManager.GetString("MessageBoxBackupComplete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The backup folder already exists:
+        ///{0}.
+        /// </summary>
+        internal static string MessageBoxBackupFolderExists {
+            get {
+                return ResourceManager.GetString("MessageBoxBackupFolderExists", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The backup folder name is not valid..
+        /// </summary>
+        internal static string MessageBoxBackupFolderNameInvalid {
+            get {
+                return ResourceManager.GetString("MessageBoxBackupFolderNameInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There is not enough free space for the backup..
+        /// </summary>
+        internal static string MessageBoxBackupNoFreeSpace {
+            get {
+                return ResourceManager.GetString("MessageBoxBackupNoFreeSpace", resourceCulture);
             }
         }
         
@@ -713,11 +1182,39 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The card folder is not found..
+        /// </summary>
+        internal static string MessageBoxCardFolderNotFound {
+            get {
+                return ResourceManager.GetString("MessageBoxCardFolderNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose a file or folder to open..
+        /// </summary>
+        internal static string MessageBoxChooseFileOrFolder {
+            get {
+                return ResourceManager.GetString("MessageBoxChooseFileOrFolder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Confirmation.
         /// </summary>
         internal static string MessageBoxConfirmation {
             get {
                 return ResourceManager.GetString("MessageBoxConfirmation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Delete {0} backup folder(s)?
+        ///{1}.
+        /// </summary>
+        internal static string MessageBoxDeleteBackupFolders {
+            get {
+                return ResourceManager.GetString("MessageBoxDeleteBackupFolders", resourceCulture);
             }
         }
         
@@ -763,6 +1260,15 @@ namespace SportsDriveRecorder.Properties {
         internal static string MessageBoxInformation {
             get {
                 return ResourceManager.GetString("MessageBoxInformation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enter a valid file name to save to..
+        /// </summary>
+        internal static string MessageBoxInvalidSaveFileName {
+            get {
+                return ResourceManager.GetString("MessageBoxInvalidSaveFileName", resourceCulture);
             }
         }
         
@@ -1096,6 +1602,60 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to All recordings on the card.
+        /// </summary>
+        internal static string RadioButtonBackupAll {
+            get {
+                return ResourceManager.GetString("RadioButtonBackupAll", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only the playing trip.
+        /// </summary>
+        internal static string RadioButtonBackupPlayingTrip {
+            get {
+                return ResourceManager.GetString("RadioButtonBackupPlayingTrip", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Only the playing trip ({0}).
+        /// </summary>
+        internal static string RadioButtonBackupPlayingTripName {
+            get {
+                return ResourceManager.GetString("RadioButtonBackupPlayingTripName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Backup.
+        /// </summary>
+        internal static string RadioButtonMovieTypeBackup {
+            get {
+                return ResourceManager.GetString("RadioButtonMovieTypeBackup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Memory card (root folder).
+        /// </summary>
+        internal static string RadioButtonMovieTypeCard {
+            get {
+                return ResourceManager.GetString("RadioButtonMovieTypeCard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to File on this PC (.MP4, .DAT).
+        /// </summary>
+        internal static string RadioButtonMovieTypePC {
+            get {
+                return ResourceManager.GetString("RadioButtonMovieTypePC", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Combining videos....
         /// </summary>
         internal static string ReportProgressCombining {
@@ -1209,6 +1769,33 @@ namespace SportsDriveRecorder.Properties {
         internal static string SETINFO_SURV_TIME_2 {
             get {
                 return ResourceManager.GetString("SETINFO_SURV_TIME_2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Lap {0}.
+        /// </summary>
+        internal static string StopWatchLap {
+            get {
+                return ResourceManager.GetString("StopWatchLap", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start.
+        /// </summary>
+        internal static string StopWatchStart {
+            get {
+                return ResourceManager.GetString("StopWatchStart", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stop.
+        /// </summary>
+        internal static string StopWatchStop {
+            get {
+                return ResourceManager.GetString("StopWatchStop", resourceCulture);
             }
         }
         
@@ -1411,11 +1998,155 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to About {0}.
+        /// </summary>
+        internal static string TitleAbout {
+            get {
+                return ResourceManager.GetString("TitleAbout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Backup.
+        /// </summary>
+        internal static string TitleBackup {
+            get {
+                return ResourceManager.GetString("TitleBackup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Clean up backups.
+        /// </summary>
+        internal static string TitleCleanUpBackups {
+            get {
+                return ResourceManager.GetString("TitleCleanUpBackups", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Cut movie.
+        /// </summary>
+        internal static string TitleCutMovie {
+            get {
+                return ResourceManager.GetString("TitleCutMovie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open.
+        /// </summary>
+        internal static string TitleOpen {
+            get {
+                return ResourceManager.GetString("TitleOpen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Recorder model.
+        /// </summary>
+        internal static string TitleRecorderModel {
+            get {
+                return ResourceManager.GetString("TitleRecorderModel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Recorder settings.
+        /// </summary>
+        internal static string TitleRecorderSettings {
+            get {
+                return ResourceManager.GetString("TitleRecorderSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Snapshot.
+        /// </summary>
+        internal static string TitleSnapshot {
+            get {
+                return ResourceManager.GetString("TitleSnapshot", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Viewer settings.
+        /// </summary>
+        internal static string TitleViewerSettings {
+            get {
+                return ResourceManager.GetString("TitleViewerSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Exit full screen.
         /// </summary>
         internal static string TOOLTIP_FULLSCREEN_CLOSE {
             get {
                 return ResourceManager.GetString("TOOLTIP_FULLSCREEN_CLOSE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Gamma.
+        /// </summary>
+        internal static string ToolTipGamma {
+            get {
+                return ResourceManager.GetString("ToolTipGamma", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Mute.
+        /// </summary>
+        internal static string ToolTipMute {
+            get {
+                return ResourceManager.GetString("ToolTipMute", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Next.
+        /// </summary>
+        internal static string ToolTipNext {
+            get {
+                return ResourceManager.GetString("ToolTipNext", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Play / Pause.
+        /// </summary>
+        internal static string ToolTipPlayPause {
+            get {
+                return ResourceManager.GetString("ToolTipPlayPause", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Previous.
+        /// </summary>
+        internal static string ToolTipPrevious {
+            get {
+                return ResourceManager.GetString("ToolTipPrevious", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stop.
+        /// </summary>
+        internal static string ToolTipStop {
+            get {
+                return ResourceManager.GetString("ToolTipStop", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Volume.
+        /// </summary>
+        internal static string ToolTipVolume {
+            get {
+                return ResourceManager.GetString("ToolTipVolume", resourceCulture);
             }
         }
         

@@ -397,7 +397,7 @@ namespace SportsDriveRecorder.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.example.com/sportsdriverecorder/version.txt")]
         public string versionCheckUrl {
             get {
                 return ((string)(this["versionCheckUrl"]));

@@ -120,16 +120,12 @@ namespace SportsDriveRecorder.Types
         /// <summary>表示中のリストの種類</summary>
         public ActiveType DispActiveType { get; private set; }
 
-        /// <summary>再生中のトリップ（イベント再生中は null）</summary>
-        public TripData ActiveTrip { get; private set; }
-
         /// <summary>
-        /// 表示中のリストの種類と再生中のトリップを設定する
+        /// 表示中のリストの種類を設定する（呼び出し側は再生するトリップも渡す）
         /// </summary>
         public void SetActiveType(ActiveType activeType, TripData tripData = null)
         {
             DispActiveType = activeType;
-            ActiveTrip = tripData;
         }
 
         #region 読み込み
@@ -172,11 +168,12 @@ namespace SportsDriveRecorder.Types
         {
             Directory.CreateDirectory(CommonConst.DIR_PATH_TMP);
             string pathMp4 = Path.Combine(dirTemp, Path.GetFileNameWithoutExtension(filePath) + FileUtil.EXTENSION_MP4);
-            File.Copy(FileUtil.ReadFile(filePath), pathMp4, true);
+            DateTime startTime;
+            File.Copy(FileUtil.ReadFile(filePath, out startTime), pathMp4, true);
             VideoInfo video = new VideoInfo
             {
                 FileVersion = ResTemplId.FILE_VERSION,
-                StartTime = File.GetLastWriteTime(filePath),
+                StartTime = startTime,
                 Length = ffmpeg.GetDuration(pathMp4),
             };
             TripData trip = new TripData(this, Path.GetFileNameWithoutExtension(filePath));
@@ -418,14 +415,6 @@ namespace SportsDriveRecorder.Types
             {
                 new DataLibrary.Util.Loggers().Debug(ex);
             }
-        }
-
-        /// <summary>
-        /// サムネイルが全部作られるまで待つ（テスト用）
-        /// </summary>
-        public bool WaitThumbnails(int millisecondsTimeout)
-        {
-            return thumbnailThread == null || thumbnailThread.Join(millisecondsTimeout);
         }
 
         #endregion

@@ -129,9 +129,11 @@ namespace SportsDriveRecorder.Util
 		/// 読み込んだファイルから映像と音声を一時フォルダに展開してMP4を生成し、ファイルパスを返却する
 		/// </summary>
 		/// <param name="filePath">パス</param>
+		/// <param name="startTime">最初の映像フレームの日時</param>
 		/// <returns></returns>
-		public static string ReadFile(string filePath)
+		public static string ReadFile(string filePath, out DateTime startTime)
 		{
+			startTime = DateTime.MinValue;
 			// 20200724 START #02(音声付プレビュー対応)
 			byte[] buff = null;
 			byte[] header = null;
@@ -309,6 +311,7 @@ namespace SportsDriveRecorder.Util
 						// frames are skipped but still advance the payload address.
 						if (fr.frameID == 0x55 && fr.pictureChannel == 0x01)
 						{
+							if (startTime == DateTime.MinValue) { startTime = fr.time; }
 							lastvidsize += fr.frameSize;
 						}
 						else if (fr.frameID == 0xAA)

@@ -70,7 +70,6 @@ namespace SportsDriveRecorder.Util
         public double Rate
         {
             get { double r; graph.GetRate(out r); return r; }
-            set { graph.SetRate(value); }
         }
 
         /// <summary>音量 (1/100 dB、-10000～0)</summary>

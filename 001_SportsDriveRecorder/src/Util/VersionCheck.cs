@@ -24,13 +24,9 @@ namespace SportsDriveRecorder.Util
         /// <summary>
         /// 設定の URL で確認する
         /// </summary>
-        public VersionCheck() : this(Properties.Settings.Default.versionCheckUrl)
+        public VersionCheck()
         {
-        }
-
-        public VersionCheck(string url)
-        {
-            this.Url = url;
+            this.Url = Properties.Settings.Default.versionCheckUrl;
         }
 
         /// <summary>バージョン情報の URL</summary>

@@ -1,4 +1,5 @@
 // Stand-in for Microsoft.Web.WebView2.Core.CoreWebView2: the called members, served by the stand-in WebView2 control.
+// CallDevToolsProtocolMethodAsync is a fixed answer (an empty JSON object): there are no developer tools here.
 using System.Threading.Tasks;
 
 namespace Microsoft.Web.WebView2.Core

@@ -1,4 +1,5 @@
 // Stand-in for Microsoft.Web.WebView2.Core.CoreWebView2Environment: the stand-in browser is always there.
+// GetAvailableBrowserVersionString is a fixed answer ("stand-in"): the program only needs it not to throw.
 using System.Threading.Tasks;
 
 namespace Microsoft.Web.WebView2.Core

@@ -11,13 +11,13 @@ namespace SportsDriveRecorder.Tests.TestData
 {
     /// <summary>
     /// Writes a small card for tests and for trying the program (README). Movies are real (ffmpeg testsrc,
-    /// 320x180, 10 fps, 2 s) with the frame box appended (CutVideoUtility.AppendBox). Layout under the card folder
+    /// 320x180, 10 fps, 2 s) with the frame box appended (AppendBox). Layout under the card folder
     /// (root + CommonConst.DIR_PATH_CARD_SUBDIR):
     /// trip 1 "202405010930": 2 chapters from 2024-05-01 09:30:00, normal recording, GPS on (moving north-east);
     /// trip 2 "202405011000": 2 chapters from 2024-05-01 10:00:00, parking recording, GPS off;
     /// FILE_NAME_VREC for all 4 chapters, FILE_NAME_PRCT with a G event at 09:30:03 (trip 1 chapter 2) and a SURV
     /// event at 10:00:01 (trip 2 chapter 1), FILE_NAME_ADVP with one adventure from trip 1 chapter 1 at 09:30:01,
-    /// and the recorder settings file (WriteSetting).
+    /// and, at the card's root beside the card folder, the recorder settings file (WriteSetting).
     /// </summary>
     public static class SampleCard
     {
@@ -51,17 +51,17 @@ namespace SportsDriveRecorder.Tests.TestData
             File.WriteAllText(Path.Combine(card, CommonConst.FILE_NAME_PRCT),
                 string.Format("G,20240501093003,{0},{1}\nSURV,20240501100001,0,0\n", LATITUDE + 300, LONGITUDE + 300));
             File.WriteAllText(Path.Combine(card, CommonConst.FILE_NAME_ADVP), MovieName(TRIP1, 'N', 1) + ",20240501093001,2\n");
-            WriteSetting(card);
+            WriteSetting(root);
             return card;
         }
 
         /// <summary>
-        /// Writes the recorder settings file (CommonConst.FILE_NAME_SETTING_READ, SettingInfo's format) into the card
-        /// folder with values inside ConfigDialog's ranges: G level 0.45, 3 crossings, angle off/0, quality 1, buzzers
+        /// Writes the recorder settings file (CommonConst.FILE_NAME_SETTING_READ, SettingInfo's format) into a card's
+        /// root (where Setting > G threshold reads it) with values inside ConfigDialog's ranges: G level 0.45, 3 crossings, angle off/0, quality 1, buzzers
         /// on, watch mode on with power mode 0, watch level 0.30, start delay 1, quick wake 30 s, adventure off, 10 files.
         /// Returns its path.
         /// </summary>
-        public static string WriteSetting(string card)
+        public static string WriteSetting(string root)
         {
             SettingInfo setting = new SettingInfo();
             setting.SetGTrgLevel(45);
@@ -79,7 +79,7 @@ namespace SportsDriveRecorder.Tests.TestData
             setting.SetOpeTime(30);
             setting.SetAdvMode(false, true);
             setting.SetRecFileCnt(10);
-            string path = Path.Combine(card, CommonConst.FILE_NAME_SETTING_READ);
+            string path = Path.Combine(root, CommonConst.FILE_NAME_SETTING_READ);
             setting.Save(path);
             return path;
         }
@@ -94,22 +94,22 @@ namespace SportsDriveRecorder.Tests.TestData
         }
 
         /// <summary>
-        /// Writes one 2 s movie with its frame box: 20 frames 100 ms apart; with GPS each frame moves 10 units
-        /// north and east from (latitude, longitude), speed 36 km/h (22 MPH), G 0.100 + frame/1000.
+        /// Writes one movie (2 s at 320x180 unless told) with its frame box: a frame each 100 ms; with GPS each frame
+        /// moves 10 units north and east from (latitude, longitude), speed 36 km/h (22 MPH), G 0.100 + frame/1000.
         /// recMode: 0 normal, 1 parking, 2 adventure.
         /// </summary>
-        public static void WriteMovie(string path, DateTime start, int recMode, bool gps, int latitude, int longitude)
+        public static void WriteMovie(string path, DateTime start, int recMode, bool gps, int latitude, int longitude, int seconds = 2, string size = "320x180")
         {
-            Ffmpeg("-y -v error -f lavfi -i testsrc=size=320x180:rate=10 -t 2 -c:v libx264 -pix_fmt yuv420p -movflags +faststart \"" + path + "\"");
+            Ffmpeg("-y -v error -f lavfi -i testsrc=size=" + size + ":rate=10 -t " + seconds + " -c:v libx264 -preset ultrafast -pix_fmt yuv420p -movflags +faststart \"" + path + "\"");
             VideoInfo video = new VideoInfo
             {
                 FileVersion = ResTemplId.FILE_VERSION,
                 TerminalType = TerminalType.WithoutCyro,
                 RecMode = recMode,
                 StartTime = start,
-                Length = LENGTH,
+                Length = seconds * 1000,
             };
-            for (int f = 0; f < 20; f++)
+            for (int f = 0; f < seconds * 10; f++)
             {
                 VideoFrame frame = new VideoFrame
                 {
@@ -127,7 +127,26 @@ namespace SportsDriveRecorder.Tests.TestData
                 frame.Ex.Direction = gps ? global::WebMapControl.IconId.MAP_NE : global::WebMapControl.IconId.NONE;
                 video.AddFrame(frame);
             }
-            CutVideoUtility.AppendBox(path, video);
+            AppendBox(path, video);
+        }
+
+        /// <summary>
+        /// Appends the frame box to a movie as the program's cut writes it (CutVideoUtility reads it):
+        /// [UInt32 big-endian box size]["udat"][SettingInfo.FileInfoData][VideoInfo.ToBytes()].
+        /// </summary>
+        public static void AppendBox(string pathMp4, VideoInfo video)
+        {
+            byte[] setting = new SettingInfo().FileInfoData;
+            byte[] body = video.ToBytes();
+            byte[] size = BitConverter.GetBytes((uint)(8 + setting.Length + body.Length));
+            Array.Reverse(size, 0, 4);
+            using (FileStream file = new FileStream(pathMp4, FileMode.Append, FileAccess.Write))
+            {
+                file.Write(size, 0, 4);
+                file.Write(Encoding.ASCII.GetBytes("udat"), 0, 4);
+                file.Write(setting, 0, setting.Length);
+                file.Write(body, 0, body.Length);
+            }
         }
 
         /// <summary>

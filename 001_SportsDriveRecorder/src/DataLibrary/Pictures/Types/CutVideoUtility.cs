@@ -26,24 +26,6 @@ namespace DataLibrary.Pictures.Types
         }
 
         /// <summary>
-        /// 動画の末尾にフレームデータボックスを追記する（frmMain の切り出しと同じ並び）
-        /// </summary>
-        public static void AppendBox(string pathMp4, VideoInfo video)
-        {
-            byte[] setting = new SettingInfo().FileInfoData;
-            byte[] body = video.ToBytes();
-            byte[] size = BitConverter.GetBytes((UInt32)(8 + setting.Length + body.Length));
-            Array.Reverse(size, 0, 4);
-            using (FileStream file = new FileStream(pathMp4, FileMode.Append, FileAccess.Write))
-            {
-                file.Write(size, 0, 4);
-                file.Write(BOX_TYPE, 0, 4);
-                file.Write(setting, 0, setting.Length);
-                file.Write(body, 0, body.Length);
-            }
-        }
-
-        /// <summary>
         /// 動画のフレームデータボックスを読む（無ければ null）
         /// </summary>
         public static VideoInfo ReadVideoInfo(string pathMp4)
