@@ -78,7 +78,7 @@ namespace SportsDriveRecorder.Tests
         }
 
         [Fact]
-        public void AClickOnARecRowThenOnAnEventRowPlaysTheEvent()
+        public void ClicksOnARecRowThenAnEventRowThenAChapterRowEachPlayWhatTheyName()
         {
             Settings.Default.dispViewerSettings = false;
             ProgramRunner.Run(forms =>
@@ -87,14 +87,20 @@ namespace SportsDriveRecorder.Tests
                 if (main == null || !main.Visible) { return false; }
                 var panel = ProgramRunner.Field<PlayMoviePanel>(main, "playMoviePanel");
                 Assert.True(main.ReadFile(card.Card));
-                // As a click on a row does: the grid's current row moves to it.
-                foreach (string grid in new[] { "dgvRec", "dgvEvent" })
+                // As a user does: the tab, then a press of the mouse on the row's first shown cell; the Rec and Event
+                // lists have one row, which is current already; the chapter list stays on the playing chapter.
+                foreach (string list in new[] { "Rec", "Event", "Chapter" })
                 {
-                    var dgv = ProgramRunner.Field<System.Windows.Forms.DataGridView>(main, grid);
-                    dgv.CurrentCell = null;
-                    dgv.CurrentCell = dgv.Rows[0].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible);
-                    Assert.Equal(grid == "dgvRec" ? CommonConst.PlayType.Movie : CommonConst.PlayType.Event, panel.PlayType);
+                    int row = list == "Chapter" ? 1 : 0;
+                    ProgramRunner.Field<System.Windows.Forms.TabControl>(main, "tabControl").SelectedTab = ProgramRunner.Field<System.Windows.Forms.TabPage>(main, "tab" + list);
+                    var dgv = ProgramRunner.Field<System.Windows.Forms.DataGridView>(main, "dgv" + list);
+                    if (row == 0) { dgv.CurrentCell = null; }
+                    var cell = dgv.GetCellDisplayRectangle(dgv.Rows[row].Cells.Cast<System.Windows.Forms.DataGridViewCell>().First(c => c.Visible).ColumnIndex, row, false);
+                    typeof(System.Windows.Forms.DataGridView).GetMethod("OnMouseDown", Private).Invoke(dgv, new object[] {
+                        new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+                    Assert.Equal(list == "Event" ? CommonConst.PlayType.Event : CommonConst.PlayType.Movie, panel.PlayType);
                 }
+                Assert.Equal(1, panel.CurrentIndex);
                 main.CloseFile();
                 main.Close();
                 return true;

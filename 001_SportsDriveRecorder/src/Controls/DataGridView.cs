@@ -81,6 +81,18 @@ namespace SportsDriveRecorder.Controls
             }
         }
 
+        /// <summary>
+        /// Mono enters the clicked cell after SelectionChanged has run: a handler that rebuilt the rows (the chapter
+        /// list of a newly chosen trip) has taken that cell out of the grid, so there is nothing to enter.
+        /// </summary>
+        protected override void OnCellEnter(DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && e.RowIndex < Rows.Count)
+            {
+                base.OnCellEnter(e);
+            }
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
