@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using SportsDriveRecorder.Const;
 using SportsDriveRecorder.Controls;
 using SportsDriveRecorder.Dialogs;
-using SportsDriveRecorder.Properties;
 using SportsDriveRecorder.Tests.TestData;
 using SportsDriveRecorder.Types;
 using SportsDriveRecorder.Util;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SportsDriveRecorder.Controls;
 using SportsDriveRecorder.Dialogs;
 using SportsDriveRecorder.Properties;
-using SportsDriveRecorder.Tests.TestData;
 using SportsDriveRecorder.Types;
 using Xunit;
 
