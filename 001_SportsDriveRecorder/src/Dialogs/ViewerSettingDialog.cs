@@ -18,6 +18,8 @@ namespace SportsDriveRecorder.Dialogs
             this.lblDateFormat.Text = Properties.Resources.LabelDateFormat;
             this.lblTimeZone.Text = Properties.Resources.LabelTimeZone;
             this.lblSummerTime.Text = Properties.Resources.LabelSummerTime;
+            this.cmbSummerTime.Items[0] = Properties.Resources.LabelSummerTimeOff;
+            this.cmbSummerTime.Items[1] = Properties.Resources.LabelSummerTimeOn;
             this.lblSpeedMeter.Text = Properties.Resources.LabelSpeedUnit;
             this.lblNote.Text = Properties.Resources.LabelViewerSettingNote;
             this.btnOK.Text = Properties.Resources.ButtonRestartNow;

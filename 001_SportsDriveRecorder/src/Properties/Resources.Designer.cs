@@ -1100,6 +1100,24 @@ namespace SportsDriveRecorder.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Off.
+        /// </summary>
+        internal static string LabelSummerTimeOff {
+            get {
+                return ResourceManager.GetString("LabelSummerTimeOff", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to On.
+        /// </summary>
+        internal static string LabelSummerTimeOn {
+            get {
+                return ResourceManager.GetString("LabelSummerTimeOn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Time zone.
         /// </summary>
         internal static string LabelTimeZone {
