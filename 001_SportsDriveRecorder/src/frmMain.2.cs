@@ -544,6 +544,7 @@ namespace SportsDriveRecorder
                                         , Properties.Resources.MessageBoxInformation, MessageBoxButtons.OK
                                         , MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             }
+                            progDialog.Dispose();
                         }
                         else if (res == DialogResult.Abort)
                         {

@@ -524,7 +524,11 @@ namespace SportsDriveRecorder
             }
 
             e.Graphics.DrawImage(image, e.Bounds, new Rectangle(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
-            e.Graphics.DrawString(text, new Font("ＭＳ ゴシック", fontSize, FontStyle.Bold), Brushes.White, e.Bounds, format);
+            using (Font font = new Font("ＭＳ ゴシック", fontSize, FontStyle.Bold))
+            {
+                e.Graphics.DrawString(text, font, Brushes.White, e.Bounds, format);
+            }
+            format.Dispose();
         }
         private void cmbZoom_SelectedIndexChanged(object sender, EventArgs e)
         {

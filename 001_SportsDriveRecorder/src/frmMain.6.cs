@@ -493,6 +493,7 @@ namespace SportsDriveRecorder
 							row[this.colEventMoveProtectInfo] = mpi;
 							this.tblEvent.Rows.Add(row);
 
+							this.cardData.CreatedProtectThumbnail -= new CardData.CreatedProtectThumbnailHandler(this.cardData_CreatedProtectThumbnail);
 							this.cardData.CreatedProtectThumbnail += new CardData.CreatedProtectThumbnailHandler(this.cardData_CreatedProtectThumbnail);
 							if (!string.IsNullOrEmpty(mpi.PathThumbnail))
 							{
@@ -529,6 +530,7 @@ namespace SportsDriveRecorder
 							row[this.colSurveillanceMoveProtectInfo] = mpi;
 							this.tblSurveillance.Rows.Add(row);
 
+							this.cardData.CreatedSurveillanceThumbnail -= new CardData.CreatedSurveillanceThumbnailHandler(this.cardData_CreatedSurveillanceThumbnail);
 							this.cardData.CreatedSurveillanceThumbnail += new CardData.CreatedSurveillanceThumbnailHandler(this.cardData_CreatedSurveillanceThumbnail);
 							if (!string.IsNullOrEmpty(mpi.PathThumbnail))
 							{
@@ -562,6 +564,7 @@ namespace SportsDriveRecorder
 						row[this.colAdventureMoveProtectInfo] = ampi;
 						this.tblAdventure.Rows.Add(row);
 
+						this.cardData.CreatedAdventureThumbnail -= new CardData.CreatedAdventureThumbnailHandler(this.cardData_CreatedAdventureThumbnail);
 						this.cardData.CreatedAdventureThumbnail += new CardData.CreatedAdventureThumbnailHandler(this.cardData_CreatedAdventureThumbnail);
 						if (!string.IsNullOrEmpty(ampi.PathThumbnail))
 						{

@@ -560,6 +560,7 @@ namespace SportsDriveRecorder
                         // of 18 pt so the text still fits.
                         if (image.Width <= LONG_MODE_IMAGE_WIDTH)
                         {
+                            font.Dispose();
                             font = new Font(this.Font.FontFamily, 8, FontStyle.Bold);
                         }
 
@@ -586,6 +587,7 @@ namespace SportsDriveRecorder
                 }
                 image.Save(fileName, ImageFormat.Jpeg);
             }
+            font.Dispose();
         }
 
         /// <summary>

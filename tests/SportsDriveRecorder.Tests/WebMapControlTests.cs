@@ -74,5 +74,16 @@ namespace SportsDriveRecorder.Tests
                 "setLanguage(0);",
             }, web.Scripts);
         }
+
+        [Fact]
+        public void AMarkerClickWithNoHandlerAttachedIsIgnored()
+        {
+            map.AddMarker("E0", 35.68, 139.76, "", MarkerType.EVENT, 0);
+            // Subscribed after the control: it runs only once the control's own handler has come through.
+            bool clicked = false;
+            web.WebMessageReceived += (sender, e) => clicked = true;
+            web.PostWebMessageFromPage("E0");
+            Pump(() => clicked);
+        }
     }
 }

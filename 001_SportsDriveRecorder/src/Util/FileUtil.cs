@@ -588,7 +588,10 @@ namespace SportsDriveRecorder.Util
 
 			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
 			{
-				image = Image.FromStream(stream);
+				// The image reads its stream for its whole life, so it gets a copy that stays open.
+				MemoryStream memory = new MemoryStream();
+				stream.CopyTo(memory);
+				image = Image.FromStream(memory);
 			}
 
 			return image;
@@ -652,8 +655,9 @@ namespace SportsDriveRecorder.Util
 				return;
 			}
 
-			// Any existing target is deleted first, and the target folder is created if needed.
-			if (File.Exists(destFileName))
+			// Any existing target is deleted first, unless it is the source itself under a name that
+			// differs only in case; the target folder is created if needed.
+			if (File.Exists(destFileName) && !string.Equals(sourceFileName, destFileName, StringComparison.OrdinalIgnoreCase))
 			{
 				File.Delete(destFileName);
 			}

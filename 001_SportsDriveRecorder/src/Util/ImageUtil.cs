@@ -70,7 +70,7 @@ namespace SportsDriveRecorder.Util
                     int startIndex = Math.Max(widenX, 0);
                     int endIndex = src.Width - center - startIndex;
 
-                    if (widenX > 0)
+                    if (center > 0)
                     {
                         Rectangle srcRect = new Rectangle(widenX, 0, center, src.Height);
                         Rectangle destRect = new Rectangle(startIndex, 0, bitmap.Width - startIndex - endIndex, bitmap.Height);

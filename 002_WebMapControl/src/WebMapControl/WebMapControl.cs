@@ -390,23 +390,23 @@ namespace WebMapControl
                 MapPoint p = (MapPoint)markerList[id];
                 if (p.EventIndex < 0)
                 {
-                    MarkerClick(this, new MapEventArgs(id, p.Marker, p.TripIndex, p.ChapterIndex));
+                    MarkerClick?.Invoke(this, new MapEventArgs(id, p.Marker, p.TripIndex, p.ChapterIndex));
                 }
                 else
                 {
-                    MarkerClick(this, new MapEventArgs(id, p.Marker, p.EventIndex));
+                    MarkerClick?.Invoke(this, new MapEventArgs(id, p.Marker, p.EventIndex));
                 }
             }
         }
 
         public void OnHideClick()
         {
-            HideClick(this, new EventArgs());
+            HideClick?.Invoke(this, new EventArgs());
         }
 
         public void OnPopupClick()
         {
-            PopupClick(this, new EventArgs());
+            PopupClick?.Invoke(this, new EventArgs());
         }
 
         public void RemoveCustomControl()
@@ -690,7 +690,7 @@ namespace WebMapControl
         public string GetMapTypeId()
         {
             object ret = invokeScript("getMapTypeId");
-            return ret.ToString(); 
+            return ret?.ToString(); 
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace WebMapControl
         public string GetMapVer()
         {
             object ret = invokeScript("getMapVer");
-            return ret.ToString();
+            return ret?.ToString();
         }
 
         /// <summary>
@@ -877,6 +877,7 @@ namespace WebMapControl
             // Blocks the calling thread until the process exits.
             prc = Process.Start(psInfo);
             prc.WaitForExit();
+            prc.Dispose();
             prc = null;
         }
 
