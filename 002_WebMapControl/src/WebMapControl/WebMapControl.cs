@@ -292,10 +292,9 @@ namespace WebMapControl
                 {
                     if (MessageBox.Show(Properties.Resources.MsgBoxWebView2RutimeEN, Properties.Resources.MsgBoxWarningEN, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        string arg = string.Format("/install");
                         // Blocks until the installer exits, then continues with creating the
                         // WebView2 environment.
-                        StartComandline(RUNTIME_PATH, arg);
+                        StartComandline(RUNTIME_PATH, "/install");
                     }
                     else
                     {
@@ -308,8 +307,7 @@ namespace WebMapControl
                 {
                     if (MessageBox.Show(Properties.Resources.MsgBoxWebView2RutimeFR, Properties.Resources.MsgBoxWarningFR, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        string arg = string.Format("/install");
-                        StartComandline(RUNTIME_PATH, arg);
+                        StartComandline(RUNTIME_PATH, "/install");
                     }
                     else
                     {
@@ -320,8 +318,7 @@ namespace WebMapControl
                 {
                     if (MessageBox.Show(Properties.Resources.MsgBoxWebView2RutimeSP, Properties.Resources.MsgBoxWarningSP, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        string arg = string.Format("/install");
-                        StartComandline(RUNTIME_PATH, arg);
+                        StartComandline(RUNTIME_PATH, "/install");
                     }
                     else
                     {
