@@ -294,7 +294,7 @@ namespace WebMapControl
                     {
                         // Blocks until the installer exits, then continues with creating the
                         // WebView2 environment.
-                        StartComandline(RUNTIME_PATH, "/install");
+                        StartCommandLine(RUNTIME_PATH, "/install");
                     }
                     else
                     {
@@ -307,7 +307,7 @@ namespace WebMapControl
                 {
                     if (MessageBox.Show(Properties.Resources.MsgBoxWebView2RutimeFR, Properties.Resources.MsgBoxWarningFR, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        StartComandline(RUNTIME_PATH, "/install");
+                        StartCommandLine(RUNTIME_PATH, "/install");
                     }
                     else
                     {
@@ -318,7 +318,7 @@ namespace WebMapControl
                 {
                     if (MessageBox.Show(Properties.Resources.MsgBoxWebView2RutimeSP, Properties.Resources.MsgBoxWarningSP, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
-                        StartComandline(RUNTIME_PATH, "/install");
+                        StartCommandLine(RUNTIME_PATH, "/install");
                     }
                     else
                     {
@@ -753,14 +753,14 @@ namespace WebMapControl
 
         public bool? GetDispBalloon()
         {
-            bool? disppBalloon = null;
+            bool? dispBalloon = null;
             object ret = invokeScript("getDispBalloon");
-            bool oldDispBalloon;
-            if ((ret != null) && bool.TryParse(ret.ToString(), out oldDispBalloon ))
+            bool outDispBalloon;
+            if ((ret != null) && bool.TryParse(ret.ToString(), out outDispBalloon ))
             {
-                disppBalloon = oldDispBalloon;
+                dispBalloon = outDispBalloon;
             }
-            return disppBalloon;
+            return dispBalloon;
         }
 
         public void SetDispBalloon(bool isCheck)
@@ -860,7 +860,7 @@ namespace WebMapControl
             return JsonConvert.DeserializeObject(task.Result);
         }
 
-        private void StartComandline(String filename, String arg)
+        private void StartCommandLine(String filename, String arg)
         {
             ProcessStartInfo psInfo = new ProcessStartInfo();
             psInfo.FileName = filename;
