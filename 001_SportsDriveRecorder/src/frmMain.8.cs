@@ -23,7 +23,7 @@ namespace SportsDriveRecorder
                 // default and is ignored.
                 switch ((int)m.WParam)
                 {
-                    case 0x8:
+                    case WTS_SESSION_UNLOCK:
                         // ロック画面にした時
                         if (dialogFullscreen != null)
                         {
@@ -58,7 +58,7 @@ namespace SportsDriveRecorder
                                 MessageBoxDefaultButton.Button1);
                         }
                         break;
-                    case 0x9:
+                    case WTS_SESSION_REMOTE_CONTROL:
                         Console.WriteLine("PCがRDP制御されました");
                         break;
                     default:
