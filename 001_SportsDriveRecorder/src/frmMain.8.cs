@@ -24,7 +24,7 @@ namespace SportsDriveRecorder
                 switch ((int)m.WParam)
                 {
                     case WTS_SESSION_UNLOCK:
-                        // ロック画面にした時
+                        // ロック画面を解除した時
                         if (dialogFullscreen != null)
                         {
                             dialogFullscreen.Dispose();
@@ -33,7 +33,7 @@ namespace SportsDriveRecorder
                             dialogFullscreen = null;
                         }
 
-                        // ロック時は、表示中の映像とグラフ・メーター類をクリアする。
+                        // ロック解除時は、表示中の映像とグラフ・メーター類をクリアする。
                         if (playMoviePanel.CurrentPictureData != null)
                         {
                             // The clearing runs only when footage is loaded, so a session change
