@@ -40,7 +40,7 @@ namespace SportsDriveRecorder
 
             // バックグランド作業用
             BackgroundWorker worker = (BackgroundWorker)sender;
-            double frame = 0;
+            double progressStep = 0;
             e.Result = null;
 
             // 進捗表示の初期化
@@ -189,7 +189,7 @@ namespace SportsDriveRecorder
                         // before append, after append and save. Example: with three chapters
                         // progressCnt is 3×2+4 = 10, so each step adds 10% and the final save
                         // report reaches 100.
-                        worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
+                        worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
                     }
 
                     log.Debug("☆☆☆映像切り取り [画像データ⇒シリアル化用クラス] END");
@@ -266,7 +266,7 @@ namespace SportsDriveRecorder
                         // joined in.
                         pathMovieMarges.Add(pathMovieMargeFile);
 
-                        worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
+                        worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
 
                         log.Debug("☆☆☆映像切り取り [MP4 ＋ 字幕ファイル(ass形式) ⇒ 字幕付き動画ファイル(切取り済み)] END：" + (iChapter - chapterStart + 1) + "/" + (chapterEnd - chapterStart + 1) + "件目");
                     }
@@ -284,7 +284,7 @@ namespace SportsDriveRecorder
                     // 切り出した動画を結合
                     pathMovieMargeFile = FileUtil.CombinePath(CommonConst.DIR_PATH_TMP, Path.GetRandomFileName());
                     pathMovieMargeFile = Path.ChangeExtension(pathMovieMargeFile, FileUtil.EXTENSION_MP4);
-                    worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressCombining);
+                    worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressCombining);
                     // As with the cut, a failed merge during cancellation is reported as a cancel.
                     if (ffmpegMovieCut.MargeMovie(pathMovieMarges.ToArray(), pathMovieMargeFile) == false)
                     {
@@ -313,7 +313,7 @@ namespace SportsDriveRecorder
                     log.Debug("☆☆☆映像切り取り [シリアル化用クラス ⇒ バイナリ化して結合動画に追記] START");
 
                     // シリアル化用クラスを詰める
-                    worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
+                    worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
                     // The info block is appended after the merged video in size-then-type layout:
                     // a 4-byte big-endian size, the ASCII tag, the settings bytes and the
                     // cut-video data. The four writes must stay in this order.
@@ -343,7 +343,7 @@ namespace SportsDriveRecorder
 
                     // 最後に残る情報ファイル分の時間
 
-                    worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
+                    worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressCuttingVideo);
 
                     // 進捗くんが100行くまで動く
                     System.Threading.Thread.Sleep(400);
@@ -365,7 +365,7 @@ namespace SportsDriveRecorder
 
             // Result is set only on this path. Every cancel returns earlier and leaves it null.
             e.Result = DialogResult.OK;
-            worker.ReportProgress((int)((++frame / progressCnt) * 100), Resources.ReportProgressSave);
+            worker.ReportProgress((int)((++progressStep / progressCnt) * 100), Resources.ReportProgressSave);
             // The placeholder has already been deleted in the finally block, so the merged file
             // can take its path.
             FileUtil.Move(pathMovieMargeFile, pathFileSave);
