@@ -654,17 +654,17 @@ namespace SportsDriveRecorder
                         // range and surveillance records pass a frame range.
                         int iEvent = dgvEvent.CurrentRow.Index;
                         MoveProtectInfo data = (MoveProtectInfo)((DataRowView)dgvEvent.Rows[iEvent].DataBoundItem).Row[colEventMoveProtectInfo];
-                        cardData.GetEventChapter(data, out List<ChapterData> getChapterData, out int id, out int startChapter, out int endChapter);
+                        cardData.GetEventChapter(data, out List<ChapterData> chapterList, out int eventSum, out int startSum, out int endSum);
 
-                        KmlUtil.ExportKmz(getChapterData, startChapter, endChapter, data, pathFile);
+                        KmlUtil.ExportKmz(chapterList, startSum, endSum, data, pathFile);
                     }
                     else if (playMoviePanel.PlayType == CommonConst.PlayType.Surveillance) // チャプター再生中はsurveillanceInfo型は使用できない
                     {
                         int iEvent = dgvSurveillance.CurrentRow.Index;
                         MoveProtectInfo data = (MoveProtectInfo)((DataRowView)dgvSurveillance.Rows[iEvent].DataBoundItem).Row[colSurveillanceMoveProtectInfo];
-                        cardData.GetSurveillanceChapter(data, out List<ChapterData> getChapterData, out int startChapter, out int startFrame, out int endFrame);
+                        cardData.GetSurveillanceChapter(data, out List<ChapterData> chapterList, out int eventSum, out int startSum, out int endSum);
 
-                        KmlUtil.ExportKmz(getChapterData, startFrame, endFrame, data, pathFile);
+                        KmlUtil.ExportKmz(chapterList, startSum, endSum, data, pathFile);
                     }
                     else if (playMoviePanel.PlayType == CommonConst.PlayType.Adventure)
                     {
