@@ -650,8 +650,8 @@ namespace SportsDriveRecorder
                     // ファイル保存
                     if (playMoviePanel.PlayType == CommonConst.PlayType.Event) // チャプター再生中はEventInfo型は使用できない
                     {
-                        // The export covers the event selected in the grid. Events pass a chapter
-                        // range and surveillance records pass a frame range.
+                        // The export covers the event selected in the grid. Events and surveillance
+                        // records both pass a time range in ms on the play list's time axis.
                         int iEvent = dgvEvent.CurrentRow.Index;
                         MoveProtectInfo data = (MoveProtectInfo)((DataRowView)dgvEvent.Rows[iEvent].DataBoundItem).Row[colEventMoveProtectInfo];
                         cardData.GetEventChapter(data, out List<ChapterData> chapterList, out int eventSum, out int startSum, out int endSum);
