@@ -219,20 +219,20 @@ namespace SportsDriveRecorder
             {
                 webMapControl.RemovePolyLine();
                 List<ChapterData> chapterList;
-                int eventStartSum, eventStopSum, eventFrameCount;
+                int eventSum, startSum, endSum;
 
                 // Surveillance clips take their chapters from a separate lookup from other
                 // protected events. Both return the chapters and the frame range used to draw the
                 // polyline.
                 if (playMoviePanel.ProtectInfo.Detect != MoveProtectInfo.DetectStatus.SURV)
                 {
-                    cardData.GetEventChapter(playMoviePanel.ProtectInfo, out chapterList, out eventStartSum, out eventStopSum, out eventFrameCount);
+                    cardData.GetEventChapter(playMoviePanel.ProtectInfo, out chapterList, out eventSum, out startSum, out endSum);
                 }
                 else
                 {
-                    cardData.GetSurveillanceChapter(playMoviePanel.ProtectInfo, out chapterList, out eventStartSum, out eventStopSum, out eventFrameCount);
+                    cardData.GetSurveillanceChapter(playMoviePanel.ProtectInfo, out chapterList, out eventSum, out startSum, out endSum);
                 }
-                DrawPolylineEvent(chapterList, eventStopSum, eventFrameCount);
+                DrawPolylineEvent(chapterList, startSum, endSum);
             }
         }
 
