@@ -652,7 +652,7 @@ namespace SportsDriveRecorder
 						//マーカー追加（地図にはidx1で登録されているはずので、それを元にidx2にも設定される）
 						//いらないかもだけど保険でidx設定
 						string d = date.Value.ToString(this.dateFormat, this.dateTimeCultureInfo);
-						string key = string.Format("{0}{1}_{2}", "C", i, j);
+						string key = string.Format("{0}{1}_{2}", TABID_CHAPTER, i, j);
 
 						webMapControl.AddMarker(key, lat, lon, d, MarkerType.CHAPTER, i, j);
 
@@ -733,7 +733,7 @@ namespace SportsDriveRecorder
 				{
 					//マーカー追加
 					string d = mpi.DateTime.ToString(this.dateFormat, this.dateTimeCultureInfo);
-					string key = string.Format("{0}{1}", "E", i);
+					string key = string.Format("{0}{1}", TABID_EVENT, i);
 
 					webMapControl.AddMarker(key, lat, lon, d, MarkerType.EVENT, i);
 				}
@@ -759,7 +759,7 @@ namespace SportsDriveRecorder
 				{
 					//マーカー追加
 					string d = mpi.DateTime.ToString(this.dateFormat, this.dateTimeCultureInfo);
-					string key = string.Format("{0}{1}", "S", i);
+					string key = string.Format("{0}{1}", TABID_SURVEILLANCE, i);
 
 					webMapControl.AddMarker(key, lat, lon, d, MarkerType.SURVEILLANCE, i);
 				}
@@ -810,7 +810,7 @@ namespace SportsDriveRecorder
 						//マーカー追加（地図にはidx1で登録されているはずので、それを元にidx2にも設定される）
 						//いらないかもだけど保険でidx設定
 						string d = date.Value.ToString(this.dateFormat, this.dateTimeCultureInfo);
-						string key = string.Format("{0}{1}_{2}", "A", i, j);
+						string key = string.Format("{0}{1}_{2}", TABID_ADVENTURE, i, j);
 
 						webMapControl.AddMarker(key, lat, lon, d, MarkerType.ADVENTURE, i, j);
 
@@ -1025,7 +1025,7 @@ namespace SportsDriveRecorder
 				{
 					chapterData.CreatedPictureData += new ChapterData.CreatedPictureDataHandler(this.Chapter_CreatedPictureData);
 				}
-				notifyTabInfo("C", chpIndex);
+				notifyTabInfo(TABID_CHAPTER, chpIndex);
 			}
 			finally
 			{
