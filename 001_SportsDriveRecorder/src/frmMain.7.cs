@@ -104,10 +104,10 @@ namespace SportsDriveRecorder
                 Types.MoveProtectInfo mpInfo = (Types.MoveProtectInfo)((DataRowView)this.dgvEvent.Rows[index].DataBoundItem).Row[this.colEventMoveProtectInfo];
 
                 List<ChapterData> chapterList;
-                int firstFrameIdx;
-                int firstAudioIdx;
-                int firstGpsIdx;
-                this.cardData.GetEventChapter(mpInfo, out chapterList, out firstFrameIdx, out firstAudioIdx, out firstGpsIdx);
+                int eventSum;
+                int startSum;
+                int endSum;
+                this.cardData.GetEventChapter(mpInfo, out chapterList, out eventSum, out startSum, out endSum);
 
                 // A missing MP4 is reported through the same handler the player uses for a missing
                 // file, and loading stops before the player gets any new content.
@@ -151,7 +151,7 @@ namespace SportsDriveRecorder
 
                 #endregion
 
-                this.DrawPolylineEvent(chapterList, firstAudioIdx, firstGpsIdx);
+                this.DrawPolylineEvent(chapterList, startSum, endSum);
 
                 #region 前の走行位置～次の走行位置の表示ON/OFF処理設定
 
@@ -266,10 +266,10 @@ namespace SportsDriveRecorder
 
                 Types.MoveProtectInfo mpInfo = (Types.MoveProtectInfo)((DataRowView)dgvSurveillance.Rows[index].DataBoundItem).Row[this.colSurveillanceMoveProtectInfo];
                 List<ChapterData> chapterList;
-                int firstFrameIdx;
-                int firstAudioIdx;
-                int firstGpsIdx;
-                this.cardData.GetSurveillanceChapter(mpInfo, out chapterList, out firstFrameIdx, out firstAudioIdx, out firstGpsIdx);
+                int eventSum;
+                int startSum;
+                int endSum;
+                this.cardData.GetSurveillanceChapter(mpInfo, out chapterList, out eventSum, out startSum, out endSum);
 
                 foreach (ChapterData chp in chapterList ?? new List<ChapterData>())
                 {
@@ -308,7 +308,7 @@ namespace SportsDriveRecorder
 
                 #endregion
 
-                this.DrawPolylineEvent(chapterList, firstAudioIdx, firstGpsIdx);
+                this.DrawPolylineEvent(chapterList, startSum, endSum);
 
                 #region 前の走行位置～次の走行位置の表示ON/OFF処理設定
 
@@ -930,8 +930,8 @@ namespace SportsDriveRecorder
                 if (!isSame)
                 {
                     List<ChapterData> nextChapterList;
-                    int sumFrameTimeSpan, sumAudioTimeSpan, sumGpsTimeStamp;
-                    this.cardData.GetAdventureChapter(nextInfo, out nextChapterList, out sumFrameTimeSpan, out sumAudioTimeSpan, out sumGpsTimeStamp);
+                    int advSum, startSum, endSum;
+                    this.cardData.GetAdventureChapter(nextInfo, out nextChapterList, out advSum, out startSum, out endSum);
 
                     if (nextChapterList[0].EqualsFileName(nextInfo.FileName))
                     {
@@ -970,8 +970,8 @@ namespace SportsDriveRecorder
                 if (!isSame)
                 {
                     List<ChapterData> prevChapterList;
-                    int sumFrameTimeSpan, sumAudioTimeSpan, sumGpsTimeStamp;
-                    this.cardData.GetAdventureChapter(prevInfo, out prevChapterList, out sumFrameTimeSpan, out sumAudioTimeSpan, out sumGpsTimeStamp);
+                    int advSum, startSum, endSum;
+                    this.cardData.GetAdventureChapter(prevInfo, out prevChapterList, out advSum, out startSum, out endSum);
 
                     if (prevChapterList[0].EqualsFileName(prevInfo.FileName))
                     {
