@@ -523,8 +523,7 @@ namespace SportsDriveRecorder
         {
             if (tabId == "C")
             {
-                int val = PictureDataUtil.GetSumFrameTimeSpan(this.playMoviePanel.ChapterDataList, index, 0);
-                this.playMoviePanel.Value = val;
+                this.playMoviePanel.Value = PictureDataUtil.GetSumFrameTimeSpan(this.playMoviePanel.ChapterDataList, index, 0);
             }
         }
 
