@@ -562,11 +562,11 @@ namespace SportsDriveRecorder.Dialogs
         /// <param name="e">e</param>
         private void trcDtlSns_ValueChanged(object sender, EventArgs e)
         {
-            decimal min = this.trcDtlSns.Minimum + this.trcDtlSns.Maximum;
+            decimal minPlusMax = this.trcDtlSns.Minimum + this.trcDtlSns.Maximum;
             // The trackbar runs the other way from the value. With a 30..70 bar and a 0.30..0.70
             // box, the bar's Minimum plus Maximum is 100, so position 55 gives (100 - 55) / 100 =
             // 0.45. This only holds while the bar's range is the box's range times 100.
-            this.nmrDtlSns.Value = (min - this.trcDtlSns.Value) / 100.0M;
+            this.nmrDtlSns.Value = (minPlusMax - this.trcDtlSns.Value) / 100.0M;
         }
 
         /// <summary>
@@ -576,11 +576,11 @@ namespace SportsDriveRecorder.Dialogs
         /// <param name="e">e</param>
         private void nmrDtlSns_ValueChanged(object sender, EventArgs e)
         {
-            decimal min = this.nmrDtlSns.Minimum + this.nmrDtlSns.Maximum;
+            decimal minPlusMax = this.nmrDtlSns.Minimum + this.nmrDtlSns.Maximum;
             // This is the inverse of trcDtlSns_ValueChanged: (1.00 - 0.45) * 100 gives position
             // 55. The two handlers call each other. The loop stops because setting a control to
             // the value it already holds raises no ValueChanged.
-            this.trcDtlSns.Value = decimal.ToInt32((min - this.nmrDtlSns.Value) * 100.0M);
+            this.trcDtlSns.Value = decimal.ToInt32((minPlusMax - this.nmrDtlSns.Value) * 100.0M);
         }
 
         /// <summary>
@@ -634,10 +634,10 @@ namespace SportsDriveRecorder.Dialogs
         /// <param name="e">e</param>
         private void trcSurvSns_ValueChanged(object sender, EventArgs e)
         {
-            decimal min = this.trcSurvSns.Minimum + this.trcSurvSns.Maximum;
+            decimal minPlusMax = this.trcSurvSns.Minimum + this.trcSurvSns.Maximum;
             // This uses the same inverted mapping on a 20..80 bar and a 0.20..0.80 box: position
             // 70 gives (100 - 70) / 100 = 0.30.
-            this.nmrSurvSns.Value = (min - this.trcSurvSns.Value) / 100.0M;
+            this.nmrSurvSns.Value = (minPlusMax - this.trcSurvSns.Value) / 100.0M;
         }
 
         /// <summary>
@@ -648,10 +648,10 @@ namespace SportsDriveRecorder.Dialogs
         /// <param name="e">e</param>
         private void nmrSurvSns_ValueChanged(object sender, EventArgs e)
         {
-            decimal min = this.nmrSurvSns.Minimum + this.nmrSurvSns.Maximum;
+            decimal minPlusMax = this.nmrSurvSns.Minimum + this.nmrSurvSns.Maximum;
             // Position is (1.00 - value) * 100, so the 0.20 "high" preset lands at the bar's
             // Maximum of 80.
-            this.trcSurvSns.Value = decimal.ToInt32((min - this.nmrSurvSns.Value) * 100.0M);
+            this.trcSurvSns.Value = decimal.ToInt32((minPlusMax - this.nmrSurvSns.Value) * 100.0M);
         }
 
         /// <summary>
