@@ -805,10 +805,9 @@ namespace SportsDriveRecorder.Dialogs
                     {
                         try
                         {
-                            FileInfo targetFileInfo = new FileInfo(filePath);
                             // A failed delete is ignored. The warning below is shown either way,
                             // and the dialog stays open.
-                            targetFileInfo.Delete();
+                            new FileInfo(filePath).Delete();
                         }
                         catch
                         {
