@@ -142,7 +142,7 @@ namespace SportsDriveRecorder.Util
 			ArrayList videoInfoList = new ArrayList();
 
 			// 20200724 START #02(音声付プレビュー対応)
-			UInt32 hederSize = 0;
+			UInt32 offset = 0;
 			UInt32 v1size = 0;
 			UInt32 b2addrs = 0;
 			UInt32 lastvidsize = 0;
@@ -161,7 +161,7 @@ namespace SportsDriveRecorder.Util
 			{
 				fileLength = stream.Length;
 
-				hederSize = 8192;
+				offset = 8192;
 				buff = new byte[fileLength];
 				// The whole file is read into memory. Convert.ToInt32 throws for files over
 				// int.MaxValue bytes.
@@ -177,14 +177,14 @@ namespace SportsDriveRecorder.Util
 				int infonum = DataUtility.toByte(buff, 64);
 				string framerate = "00";
 				ArrayList listaa = new ArrayList();
-				for (int macaddress = 0; macaddress < infonum; macaddress++)
+				for (int i = 0; i < infonum; i++)
 				{
-					byte picturetype0 = DataUtility.toByteBCD1(buff, (uint)(80 + macaddress * 8));
-					byte itemtype3 = DataUtility.toByteBCD1(buff, (uint)(81 + macaddress * 8));
-					byte[] aa = DataUtility.toBytes(buff, (uint)(82 + macaddress * 8), 5);
-					if (picturetype0 == 10 && itemtype3 == 3)
+					byte pictureType = DataUtility.toByteBCD1(buff, (uint)(80 + i * 8));
+					byte itemType = DataUtility.toByteBCD1(buff, (uint)(81 + i * 8));
+					byte[] infoData = DataUtility.toBytes(buff, (uint)(82 + i * 8), 5);
+					if (pictureType == 10 && itemType == 3)
 					{
-						framerate = DataUtility.toHexString(aa, 0, 1);
+						framerate = DataUtility.toHexString(infoData, 0, 1);
 					}
 				}
 
@@ -234,22 +234,22 @@ namespace SportsDriveRecorder.Util
 				}
 
 				// v1size is still 0 here, so the first block starts at offset 8192.
-				hederSize += v1size;
+				offset += v1size;
 
 				// A block is a 48-byte header, then dataSize bytes of frame payloads, then 64-byte
 				// frame records up to blockSize. For example, a block at 8192 with dataSize 1000
 				// has data at 8240–9239 and records from 9240.
-				for (; hederSize < fileLength; hederSize = b2addrs)
+				for (; offset < fileLength; offset = b2addrs)
 				{
 					VideoInfo info = new VideoInfo();
 
 					v1size = 48;
-					if ((long)hederSize + v1size > fileLength)
+					if ((long)offset + v1size > fileLength)
 					{
 						break;
 					}
 					block = new byte[v1size];
-					Array.Copy(buff, hederSize, block, 0, block.Length);
+					Array.Copy(buff, offset, block, 0, block.Length);
 
 					byte[] num = new byte[4];
 					Array.Copy(block, 28, num, 0, 4);
@@ -265,24 +265,24 @@ namespace SportsDriveRecorder.Util
 					info._dataSize = DataUtility.toHexUInt(num);
 					// The block must hold its header plus data and must end inside the file;
 					// otherwise parsing stops.
-					if (info._blockSize < 48L + info._dataSize || (long)hederSize + info._blockSize > fileLength)
+					if (info._blockSize < 48L + info._dataSize || (long)offset + info._blockSize > fileLength)
 					{
 						break;
 					}
-					b2addrs = hederSize + info._blockSize;
-					info._addrs = hederSize + 48;
+					b2addrs = offset + info._blockSize;
+					info._addrs = offset + 48;
 					vfaddrs = info._addrs;
-					hederSize += 48 + info._dataSize;
+					offset += 48 + info._dataSize;
 					// Payloads sit back to back in record order, so each frame's address is the
 					// running sum of earlier frame sizes.
-					for (; hederSize < b2addrs; hederSize += 64)
+					for (; offset < b2addrs; offset += 64)
 					{
-						if ((long)hederSize + 64 > b2addrs)
+						if ((long)offset + 64 > b2addrs)
 						{
 							break;
 						}
 						block = new byte[64];
-						Array.Copy(buff, hederSize, block, 0, block.Length);
+						Array.Copy(buff, offset, block, 0, block.Length);
 
 						VideoFrame fr = new VideoFrame();
 						fr.time = DataUtility.toDateTime(block, 2);
@@ -328,8 +328,8 @@ namespace SportsDriveRecorder.Util
 				}
 
 				// debug
-				int classflagnum = 0;
-				int nnn = 0;
+				int blockCount = 0;
+				int blockVidCount = 0;
 				int vidx = 0;
 
 				using (FileStream stream2 = new FileStream(outFileNameCh, FileMode.Create))
@@ -338,21 +338,21 @@ namespace SportsDriveRecorder.Util
 					// With no video frames, an empty file is written.
 					readbuff = new byte[lastvidsize];
 
-					hederSize = 0;
+					offset = 0;
 
 					foreach (VideoInfo vinfo in videoInfoList)
 					{
-						classflagnum++;
-						nnn = 0;
-						foreach (VideoFrame arr in vinfo.frameList)
+						blockCount++;
+						blockVidCount = 0;
+						foreach (VideoFrame frame in vinfo.frameList)
 						{
-							if (arr.frameID == 0x55 && arr.pictureChannel == 0x01)
+							if (frame.frameID == 0x55 && frame.pictureChannel == 0x01)
 							{
-								Array.Copy(buff, arr.addrs, readbuff, hederSize, arr.frameSize);
-								hederSize += arr.frameSize;
+								Array.Copy(buff, frame.addrs, readbuff, offset, frame.frameSize);
+								offset += frame.frameSize;
 
 								vidx++;
-								nnn++;
+								blockVidCount++;
 							}
 						}
 					}
@@ -366,17 +366,17 @@ namespace SportsDriveRecorder.Util
 				{
 					using (FileStream stream3 = new FileStream(outFileNameSnd, FileMode.Create))
 					{
-						hederSize = 0;
+						offset = 0;
 						foreach (VideoInfo vinfo in videoInfoList)
 						{
-							foreach (VideoFrame arr in vinfo.frameList)
+							foreach (VideoFrame frame in vinfo.frameList)
 							{
-								if (arr.frameID == 0xAA)
+								if (frame.frameID == 0xAA)
 								{
-									block = new byte[arr.frameSize];
-									Array.Copy(buff, arr.addrs, block, 0, block.Length);
-									Array.Copy(block, 0, readbuff, hederSize, block.Length);
-									hederSize += Convert.ToUInt32(block.Length);
+									block = new byte[frame.frameSize];
+									Array.Copy(buff, frame.addrs, block, 0, block.Length);
+									Array.Copy(block, 0, readbuff, offset, block.Length);
+									offset += Convert.ToUInt32(block.Length);
 								}
 							}
 						}
