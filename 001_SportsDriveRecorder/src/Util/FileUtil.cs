@@ -406,8 +406,7 @@ namespace SportsDriveRecorder.Util
 		public static string CreateTempFolder()
 		{
 			// Creates a new folder with a random name under the user's temp path.
-			DirectoryInfo info = System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
-			return info.FullName;
+			return System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 		}
 
 		/// <summary>
@@ -502,8 +501,7 @@ namespace SportsDriveRecorder.Util
 			{
 				try
 				{
-					FileInfo info = new FileInfo(path);
-					ArchiveFile(stream, info.FullName, name);
+					ArchiveFile(stream, new FileInfo(path).FullName, name);
 
 					stream.Finish();
 				}
