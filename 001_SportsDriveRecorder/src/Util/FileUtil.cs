@@ -37,7 +37,7 @@ namespace SportsDriveRecorder.Util
 			public ArrayList frameList = new ArrayList();
 		};
 		/// <summary>
-		/// One 64-byte frame record. addrs is the offset of its payload in the block's data area.
+		/// One 64-byte frame record. addrs is the file offset of its payload in the block's data area.
 		/// </summary>
 		private class VideoFrame
 		{
@@ -634,7 +634,7 @@ namespace SportsDriveRecorder.Util
         /// <summary>
         /// 有効なファイル名か調べる
         /// </summary>
-        /// <param name="path">ファイル名</param>
+        /// <param name="name">ファイル名</param>
         public static bool CheckInvalidFileName(string name)
         {
             Char[] chars = Path.GetInvalidFileNameChars();
