@@ -91,14 +91,14 @@ namespace SportsDriveRecorder.Controls
                 return null;
             }
             List<ChapterData> list;
-            int v2, v3, v4;
+            int eventSum, startSum, endSum;
             if (protectInfo.Detect == MoveProtectInfo.DetectStatus.SURV)
             {
-                cardData.GetSurveillanceChapter(protectInfo, out list, out v2, out v3, out v4);
+                cardData.GetSurveillanceChapter(protectInfo, out list, out eventSum, out startSum, out endSum);
             }
             else
             {
-                cardData.GetEventChapter(protectInfo, out list, out v2, out v3, out v4);
+                cardData.GetEventChapter(protectInfo, out list, out eventSum, out startSum, out endSum);
             }
             return list;
         }

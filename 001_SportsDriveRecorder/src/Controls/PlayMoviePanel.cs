@@ -428,15 +428,15 @@ namespace SportsDriveRecorder.Controls
         public void SetContents(CardData cardData, MoveProtectInfo protectInfo)
         {
             List<ChapterData> list;
-            int v2, start, end;
+            int eventSum, start, end;
             bool surv = protectInfo.Detect == MoveProtectInfo.DetectStatus.SURV;
             if (surv)
             {
-                cardData.GetSurveillanceChapter(protectInfo, out list, out v2, out start, out end);
+                cardData.GetSurveillanceChapter(protectInfo, out list, out eventSum, out start, out end);
             }
             else
             {
-                cardData.GetEventChapter(protectInfo, out list, out v2, out start, out end);
+                cardData.GetEventChapter(protectInfo, out list, out eventSum, out start, out end);
             }
             Open(list, start, surv ? CommonConst.PlayType.Surveillance : CommonConst.PlayType.Event, protectInfo);
         }
