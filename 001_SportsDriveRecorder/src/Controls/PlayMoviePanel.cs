@@ -521,7 +521,6 @@ namespace SportsDriveRecorder.Controls
                 value = 0;
                 return;
             }
-            int oldIndex = currentIndex;
             if (!Seek(Math.Max(0, Math.Min(newValue, EndValue)), true))
             {
                 return;
