@@ -716,7 +716,7 @@ namespace SportsDriveRecorder
                             if ((0 <= e.ChapterIndex) && (e.ChapterIndex < this.dgvChapter.Rows.Count))
                             {
                                 // ManuallySendMessageと同様の処理
-                                this.notifyTabInfo("C", e.ChapterIndex);
+                                this.notifyTabInfo(TABID_CHAPTER, e.ChapterIndex);
                             }
                         }
                         else

@@ -639,7 +639,7 @@ namespace SportsDriveRecorder
                     if (playMoviePanel.ChapterDataList.Count > 0)
                     {
                         // タブ Cチャプタの再生位置を更新
-                        notifyTabInfo("C", selectedIndex);
+                        notifyTabInfo(TABID_CHAPTER, selectedIndex);
                         // ストップウォッチ起動中またはフレーム起こし起動中の場合
                         if (stopWatchDialog.Status == StopWatchStatus.Start || playMoviePanel.SelectFrame)
                         {
@@ -717,7 +717,7 @@ namespace SportsDriveRecorder
                 {
                     // Event markers use the key "E" followed by the row index, for example "E3"
                     // for row 3, so the marker keys must follow the grid row order.
-                    string mapKey = string.Format("{0}{1}", "E", selectedIndex);
+                    string mapKey = string.Format("{0}{1}", TABID_EVENT, selectedIndex);
                     // マップを同インデックスの位置へ変更
                     webMapControl.ChangeActiveMarker(mapKey);
 
@@ -760,7 +760,7 @@ namespace SportsDriveRecorder
                 {
                     // Parking-surveillance markers use the key "S" followed by the row index, such
                     // as "S0" for the first row.
-                    string mapKey = string.Format("{0}{1}", "S", selectedIndex);
+                    string mapKey = string.Format("{0}{1}", TABID_SURVEILLANCE, selectedIndex);
                     // マップを同インデックスの位置へ変更
                     webMapControl.ChangeActiveMarker(mapKey);
 

@@ -505,7 +505,7 @@ namespace SportsDriveRecorder
 
                 // Sets the player to the start of chapter chpIndex again, now that all contents
                 // are in place.
-                notifyTabInfo("C", chpIndex);
+                notifyTabInfo(TABID_CHAPTER, chpIndex);
             }
             finally
             {
@@ -521,7 +521,7 @@ namespace SportsDriveRecorder
         /// </summary>
         private void notifyTabInfo(string tabId, int index)
         {
-            if (tabId == "C")
+            if (tabId == TABID_CHAPTER)
             {
                 this.playMoviePanel.Value = PictureDataUtil.GetSumFrameTimeSpan(this.playMoviePanel.ChapterDataList, index, 0);
             }
