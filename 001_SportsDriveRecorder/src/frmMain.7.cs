@@ -770,7 +770,7 @@ namespace SportsDriveRecorder
 
                 try
                 {
-                    SettingInfo settigInfo = null;
+                    SettingInfo settingInfo = null;
                     if (!File.Exists(pathSetting))
                     {
                         MessageBox.Show(Properties.Resources.MessageBoxUnableReadSetup,
@@ -779,27 +779,27 @@ namespace SportsDriveRecorder
                     }
                     else
                     {
-                        settigInfo = new SettingInfo();
-                        settigInfo.Load_SETINF(pathSetting);
+                        settingInfo = new SettingInfo();
+                        settingInfo.Load_SETINF(pathSetting);
 
                         // The file counts as readable only if its FileInfoData matches that of a new
-                        // SettingInfo. Otherwise settigInfo is set to null, and the settings
+                        // SettingInfo. Otherwise settingInfo is set to null, and the settings
                         // dialog still opens.
-                        if (settigInfo.FileInfoData == null
-                            || !settigInfo.FileInfoData.SequenceEqual(new SettingInfo().FileInfoData))
+                        if (settingInfo.FileInfoData == null
+                            || !settingInfo.FileInfoData.SequenceEqual(new SettingInfo().FileInfoData))
                         {
-                            settigInfo = null;
+                            settingInfo = null;
                             MessageBox.Show(Properties.Resources.MessageBoxUnableReadSetup,
                             Properties.Resources.MessageBoxWarning, MessageBoxButtons.OK,
                             MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         }
                     }
-                    using (ConfigDialog cgfFrm = new ConfigDialog())
+                    using (ConfigDialog cfgFrm = new ConfigDialog())
                     {
-                        cgfFrm.DefaultDirPath = frm.DirPathCard;
-                        cgfFrm.SettingInfo = settigInfo;
+                        cfgFrm.DefaultDirPath = frm.DirPathCard;
+                        cfgFrm.SettingInfo = settingInfo;
 
-                        if (cgfFrm.ShowDialog(this) == DialogResult.OK)
+                        if (cfgFrm.ShowDialog(this) == DialogResult.OK)
                         {
                             SportsDriveRecorder.Properties.Settings.Default.pathDirSetting = frm.DirPathCard;
                         }

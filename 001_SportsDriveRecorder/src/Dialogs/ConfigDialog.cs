@@ -746,50 +746,50 @@ namespace SportsDriveRecorder.Dialogs
                 // Sensitivities are written as hundredths: 0.45 * 100 = 45. With two decimal
                 // places the product is always whole, so ToInt32 loses nothing. The start-delay
                 // combo below feeds both SetSurvAccOffTime and SetSurvAccOnTime.
-                SettingInfo weriteInfo = new SettingInfo();
+                SettingInfo writeInfo = new SettingInfo();
 
                 // トリガ判定の感度レベル
-                weriteInfo.SetGTrgLevel(decimal.ToInt32(this.nmrDtlSns.Value * 100.0M));
+                writeInfo.SetGTrgLevel(decimal.ToInt32(this.nmrDtlSns.Value * 100.0M));
                 // トリガ判定の回数
-                weriteInfo.SetGTrgCross(decimal.ToInt32(this.nmrDtlCrs.Value));
+                writeInfo.SetGTrgCross(decimal.ToInt32(this.nmrDtlCrs.Value));
                 // 予備機能：取付角度補正
-                weriteInfo.SetModAngle(false, decimal.ToInt32(this.nmrDtlAngle.Value));
+                writeInfo.SetModAngle(false, decimal.ToInt32(this.nmrDtlAngle.Value));
                 // ブザー機能：ブザーを鳴らす
-                weriteInfo.SetBuzzAction((int)this.cmbBuzzerAction.SelectedValue);
+                writeInfo.SetBuzzAction((int)this.cmbBuzzerAction.SelectedValue);
                 // ブザー機能：操作音を鳴らす
-                weriteInfo.SetBuzzOperation((int)this.cmbBuzzerOperation.SelectedValue);
+                writeInfo.SetBuzzOperation((int)this.cmbBuzzerOperation.SelectedValue);
                 // ブザー機能：メモリーカードエラー音を鳴らす
-                weriteInfo.SetBuzzNoCard((int)this.cmbBuzzerNoCard.SelectedValue);
+                writeInfo.SetBuzzNoCard((int)this.cmbBuzzerNoCard.SelectedValue);
                 // ブザー機能：ブザーを鳴らす(見守り)
-                weriteInfo.SetBuzzSurv((int)this.cmbBuzzerSurveillance.SelectedValue);
+                writeInfo.SetBuzzSurv((int)this.cmbBuzzerSurveillance.SelectedValue);
                 // 画質モード
-                weriteInfo.SetQualityMode((int)this.cmbQuality.SelectedValue);
+                writeInfo.SetQualityMode((int)this.cmbQuality.SelectedValue);
                 // 見守り機能　見守りモード(ON/OFF)
-                weriteInfo.SetSurvRec(this.rbSurvModeOn.Checked, this.rbSurvModeOff.Checked, (int)this.cmbPwrMode.SelectedValue);
+                writeInfo.SetSurvRec(this.rbSurvModeOn.Checked, this.rbSurvModeOff.Checked, (int)this.cmbPwrMode.SelectedValue);
                 // 見守り機能　見守りトリガ判定の感度
-                weriteInfo.SetSurvGSensorX(decimal.ToInt32(this.nmrSurvSns.Value * 100.0M));
+                writeInfo.SetSurvGSensorX(decimal.ToInt32(this.nmrSurvSns.Value * 100.0M));
                 // クイック起動モード延長(30-180秒、規定値30秒)
                 if ((int)this.cmbPwrMode.SelectedValue == 1)
                 {
-                    // The quick-wake time is only set on weriteInfo for power mode 1. In mode 0
+                    // The quick-wake time is only set on writeInfo for power mode 1. In mode 0
                     // the box is disabled and its value is not set.
-                    weriteInfo.SetOpeTime(decimal.ToInt32(this.nmrQuikWakeUpTime.Value));
+                    writeInfo.SetOpeTime(decimal.ToInt32(this.nmrQuikWakeUpTime.Value));
                 }
 
                 // 見守り機能：見守り開始の遅延時間
-                weriteInfo.SetSurvAccOffTime((int)this.cmbSurvStartDelay.SelectedValue);
+                writeInfo.SetSurvAccOffTime((int)this.cmbSurvStartDelay.SelectedValue);
                 // 見守り機能：反応開始時間
-                weriteInfo.SetSurvAccOnTime((int)this.cmbSurvStartDelay.SelectedValue);
+                writeInfo.SetSurvAccOnTime((int)this.cmbSurvStartDelay.SelectedValue);
                 // アドベンチャー機能：アドベンチャーモード(ON/OFF)
-                weriteInfo.SetAdvMode(this.rbAdvModeOn.Checked, this.rbAdvModeOff.Checked);
+                writeInfo.SetAdvMode(this.rbAdvModeOn.Checked, this.rbAdvModeOff.Checked);
                 // アドベンチャー機能：記録時間(録画ファイル上限数)
-                weriteInfo.SetRecFileCnt(this.trcMA.Value);
+                writeInfo.SetRecFileCnt(this.trcMA.Value);
                 // WiFiパスワード初期化
                 if (this.chkPassInit.Checked == true)
                 {
                     // The reset is only requested when the box is ticked. Init unticks it, so
                     // pressing Initialize drops a pending reset.
-                    weriteInfo.SetWifiPass();
+                    writeInfo.SetWifiPass();
                 }
 
                 try
@@ -797,11 +797,11 @@ namespace SportsDriveRecorder.Dialogs
                     // The file is written, read back into a fresh SettingInfo and compared with
                     // what was meant to be written. A copy that does not match is deleted, so no
                     // mismatching file stays in the folder.
-                    weriteInfo.Save(filePath);
+                    writeInfo.Save(filePath);
 
                     SettingInfo checkInfo = new SettingInfo();
                     checkInfo.Load(filePath);
-                    if (weriteInfo.Equals(checkInfo) == false)
+                    if (writeInfo.Equals(checkInfo) == false)
                     {
                         try
                         {
