@@ -176,7 +176,6 @@ namespace SportsDriveRecorder.Util
 				// typed 10/3 supplies the frame-rate code, which stays "00" if none is found.
 				int infonum = DataUtility.toByte(buff, 64);
 				string framerate = "00";
-				ArrayList listaa = new ArrayList();
 				for (int i = 0; i < infonum; i++)
 				{
 					byte pictureType = DataUtility.toByteBCD1(buff, (uint)(80 + i * 8));
